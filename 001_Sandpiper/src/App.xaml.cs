@@ -1,0 +1,131 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Microsoft.AppCenter.Crashes;
+using Prism.Ioc;
+using Prism;
+using Sandpiper.Constants;
+using Sandpiper.Helpers;
+using Sandpiper.Services;
+using Prism.Navigation;
+using Prism.Unity;
+using Sandpiper.ViewModels;
+using Sandpiper.Views;
+using Sandpiper.Views.Popups;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Sandpiper.Service;
+using Sandpiper.Pages;
+using Sandpiper.Common;
+using Prism.Services;
+using Sandpiper.Services.Interfaces;
+using Rg.Plugins.Popup.Services;
+using Microsoft.AppCenter;
+
+namespace Sandpiper
+{
+    public partial class App : PrismApplication
+    {
+
+        private NetworkService _networkService;
+
+        public static string AuthToken { get; set; }
+
+        /// <summary>
+        /// The optional platform initializer is handed to Prism so each platform can register its
+        /// own types.
+        /// </summary>
+        public App(IPlatformInitializer initializer = null) : base(initializer)
+        {
+        }
+
+        private void TaskSchedulerOnUnobservedTaskException(object sender, UnobservedTaskExceptionEventArgs e)
+        {
+            var ex = e.Exception;
+            e.SetObserved();
+        }
+
+        protected override void OnStart()
+        {
+            // Returning true holds last session's crash reports until the user confirms or
+            // declines sending them.
+            Crashes.ShouldAwaitUserConfirmation = () =>
+            {
+                return true;
+            };
+        }
+
+        protected override void OnSleep()
+        {
+
+        }
+
+        protected override void OnResume()
+        {
+
+        }
+
+        protected override void OnInitialized()
+        {
+            InitializeComponent();
+            // Resources are assigned before the first navigation so the first page can resolve its
+            // styles.
+            GetResourceDictonary();
+            NavigationService.NavigateAsync("NavigationPage/MainPage");
+            _networkService = Container.Resolve<NetworkService>();
+            // Blocks on the App Center check so the crash prompt is decided during initialization.
+            if (Crashes.HasCrashedInLastSessionAsync().Result)
+            {
+                AskForCrashDetails();
+            }
+            // Registered after the startup prompt, so later unhandled exceptions also show the
+            // crash-details popup.
+            AppDomain.CurrentDomain.UnhandledException += GlobalExceptionHandler;
+
+        }
+
+        private void GetResourceDictonary()
+        {
+            Resources = new APHIStyle();
+        }
+
+        /// <summary>
+        /// async void, so callers cannot await it; a failure while showing the popup goes to App
+        /// Center instead of being thrown.
+        /// </summary>
+        public async void AskForCrashDetails()
+        {
+            var _serviceClient = Container.Resolve<IPortalServiceClient>();
+            var _dialogService = Container.Resolve<IPageDialogService>();
+            try
+            {
+                PopupAppCrashDetails page = new PopupAppCrashDetails(_serviceClient, _dialogService);
+                await PopupNavigation.Instance.PushAsync(page, false);
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
+
+        }
+
+        /// <summary>
+        /// Shows the same popup as AskForCrashDetails, and reports its own failures the same way.
+        /// </summary>
+        public async void GlobalExceptionHandler(object sender, UnhandledExceptionEventArgs args)
+        {
+            var _serviceClient = Container.Resolve<IPortalServiceClient>();
+            var _dialogService = Container.Resolve<IPageDialogService>();
+            try
+            {
+                PopupAppCrashDetails page = new PopupAppCrashDetails(_serviceClient, _dialogService);
+                await PopupNavigation.Instance.PushAsync(page, false);
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Sandpiper.Controls
+{
+    /// <summary>
+    /// Selects which device camera to open.
+    /// </summary>
+    public enum CameraOptions
+    {
+        Rear,
+        Front
+    }
+}

@@ -1,0 +1,17 @@
+using Sandpiper.Service;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Sandpiper
+{
+    public partial class SpotStyle : ResourceDictionary
+    {
+        /// <summary>
+        /// Style dictionary; App's GetResourceDictonary assigns APHIStyle, not this one.
+        /// </summary>
+        public SpotStyle()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Sandpiper.Views
+{
+    public partial class GeneralQuestions : ContentPage
+    {
+        /// <summary>
+        /// Code-behind only builds the page from its XAML markup.
+        /// </summary>
+        public GeneralQuestions()
+        {
+            InitializeComponent();
+
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Sandpiper.ViewModels;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Maps;
+using Xamarin.Forms.Xaml;
+namespace Sandpiper.Views
+{
+    public partial class WhiskerDocs : ContentPage
+    {
+        public WhiskerDocs()
+        {
+            InitializeComponent();
+            
+            // Adds one bulleted, indented 12-point label per question, in the order the repository
+            // gives them.
+            foreach(string question in MessageRepository.WhiskerDocsCommonQuestions)
+            {
+                Label l = new Label();
+                l.Text = "• " +  question;
+                l.Margin = new Thickness(20, 5, 5, 2);
+                l.FontSize = 12;
+                commonQList.Children.Add(l);
+            }
+        }
+
+    }
+}
