@@ -76,15 +76,15 @@ namespace Sandpiper.Service {
         }
 
         /// <summary>
-        /// BaseUri comes from the BaseUrl constant, so every request and the PDF link share this
-        /// root.
+        /// BaseUri comes from the SANDPIPER_PORTAL_URL setting when it is set, else from the BaseUrl
+        /// constant, so every request and the PDF link share this root.
         /// </summary>
         private void InitializeClient()
         {
             
            _portalClient = new PortalClient()
             {
-               BaseUri = new Uri(BaseUrl)
+               BaseUri = new Uri(Environment.GetEnvironmentVariable("SANDPIPER_PORTAL_URL") ?? BaseUrl)
             };
         }       
             
