@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Microsoft.AppCenter.Crashes;
 using Prism.Ioc;
 using Prism;
-using Sandpiper.Constants;
 using Sandpiper.Helpers;
 using Sandpiper.Services;
 using Prism.Navigation;
@@ -12,14 +11,13 @@ using Prism.Unity;
 using Sandpiper.ViewModels;
 using Sandpiper.Views;
 using Sandpiper.Views.Popups;
+using Sandpiper.Views.SubmitClaim;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Sandpiper.Service;
-using Sandpiper.Pages;
-using Sandpiper.Common;
+using Sandpiper.Service.CrossPlatform;
 using Prism.Services;
-using Sandpiper.Services.Interfaces;
 using Rg.Plugins.Popup.Services;
 using Microsoft.AppCenter;
 
@@ -83,6 +81,58 @@ namespace Sandpiper
             // crash-details popup.
             AppDomain.CurrentDomain.UnhandledException += GlobalExceptionHandler;
 
+        }
+
+        /// <summary>
+        /// Registers every page under the name the app navigates by, and the services the view
+        /// models are given.
+        /// </summary>
+        protected override void RegisterTypes(IContainerRegistry containerRegistry)
+        {
+            DependencyService.Register<IAuthHandler, AuthHandler>();
+            containerRegistry.RegisterSingleton<IPortalServiceClient, PortalServiceClient>();
+            containerRegistry.RegisterSingleton<NetworkService, NetworkService>();
+            containerRegistry.Register<StoreReviewService, StoreReviewService>();
+
+            containerRegistry.RegisterForNavigation<NavigationPage>();
+            containerRegistry.RegisterForNavigation<MainPage>();
+            containerRegistry.RegisterForNavigation<MasterPage>();
+            containerRegistry.RegisterForNavigation<NavPage>();
+            containerRegistry.RegisterForNavigation<Register>();
+            containerRegistry.RegisterForNavigation<Home>();
+            containerRegistry.RegisterForNavigation<ClaimStatus>();
+            containerRegistry.RegisterForNavigation<ClaimStatusDetail>();
+            containerRegistry.RegisterForNavigation<Claim_SelectPet>();
+            containerRegistry.RegisterForNavigation<Claim_SelectClaimType>();
+            containerRegistry.RegisterForNavigation<Claim_DateAndVet>();
+            containerRegistry.RegisterForNavigation<Claim_ClaimInfo>();
+            containerRegistry.RegisterForNavigation<Claim_Upload>();
+            containerRegistry.RegisterForNavigation<Claim_ClaimSubmitSummary, Claim_ClaimSubmitSummaryViewModel>();
+            containerRegistry.RegisterForNavigation<Pets>();
+            containerRegistry.RegisterForNavigation<PetsDetail>();
+            containerRegistry.RegisterForNavigation<CCEDetail>();
+            containerRegistry.RegisterForNavigation<WellnessSchedule>();
+            containerRegistry.RegisterForNavigation<PDFViewer>();
+            containerRegistry.RegisterForNavigation<Views.Billing>();
+            containerRegistry.RegisterForNavigation<PayMyBill>();
+            containerRegistry.RegisterForNavigation<ConfirmPayment>();
+            containerRegistry.RegisterForNavigation<PastInvoices>();
+            containerRegistry.RegisterForNavigation<UpdateBilling>();
+            containerRegistry.RegisterForNavigation<CreditCardEntryPage>("CreditCardScanner");
+            containerRegistry.RegisterForNavigation<UpdateAch>();
+            containerRegistry.RegisterForNavigation<Account>();
+            containerRegistry.RegisterForNavigation<UpdateAccount>();
+            containerRegistry.RegisterForNavigation<VetFinder>("Vet");
+            containerRegistry.RegisterForNavigation<VetResults>();
+            containerRegistry.RegisterForNavigation<VetDetail>();
+            containerRegistry.RegisterForNavigation<ContactUs>();
+            containerRegistry.RegisterForNavigation<FAQ>();
+            containerRegistry.RegisterForNavigation<GeneralQuestions>();
+            containerRegistry.RegisterForNavigation<WhiskerDocs>();
+            containerRegistry.RegisterForNavigation<CoverageChange>();
+            containerRegistry.RegisterForNavigation<Poison>();
+            containerRegistry.RegisterForNavigation<AddAPet>();
+            containerRegistry.RegisterForNavigation<Views.Settings>();
         }
 
         private void GetResourceDictonary()

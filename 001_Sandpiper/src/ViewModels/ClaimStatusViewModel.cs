@@ -11,7 +11,6 @@ using Rg.Plugins.Popup.Services;
 using Sandpiper.Analytics;
 using Sandpiper.Behaviors;
 using Sandpiper.Models;
-using Sandpiper.Models.Helpers;
 using Sandpiper.Service;
 using Sandpiper.Service.CrossPlatform;
 using Sandpiper.Service.Models;

@@ -141,7 +141,6 @@ namespace Sandpiper.ViewModels
         public async void GoToSelectClaimTypeAsync()
         {
             
-            ImageCellItem imagecell = new ImageCellItem();
             // A null SelectedPet is expected here, because SelectedPet is reset to null after
             // navigation, which can fire the command again.
             if (SelectedPet == null)

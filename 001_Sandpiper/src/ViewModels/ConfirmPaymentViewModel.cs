@@ -9,7 +9,6 @@ using Prism.Mvvm;
 using Prism.Navigation;
 using Prism.Services;
 using Sandpiper.Service;
-using Sandpiper.Service.Helpers;
 using Sandpiper.Service.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Maps;

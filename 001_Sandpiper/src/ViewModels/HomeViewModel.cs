@@ -68,7 +68,7 @@ namespace Sandpiper.ViewModels
         async void FingerprintAvailabilityNoticeAsync()
         {
             var available = await CrossFingerprint.Current.IsAvailableAsync(false);
-            if (available && !Settings.FingerprintLoginEnabled && Settings.FingerprintAvailableNotification)
+            if (available && !Helpers.Settings.FingerprintLoginEnabled && Helpers.Settings.FingerprintAvailableNotification)
             {
                 var popup = new PopupFingerprintIsAvailablePage(_navigationService);
                 await PopupNavigation.Instance.PushAsync(popup, false);

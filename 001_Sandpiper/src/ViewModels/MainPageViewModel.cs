@@ -8,7 +8,6 @@ using Prism.Navigation;
 using Prism.Services;
 using Rg.Plugins.Popup.Services;
 using Sandpiper.Analytics;
-using Sandpiper.Core;
 using Sandpiper.Helpers;
 using Sandpiper.Service.CrossPlatform;
 using Sandpiper.Service.Models;

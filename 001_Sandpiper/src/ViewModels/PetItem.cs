@@ -1,7 +1,6 @@
 using Sandpiper.Models;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
-using Sandpiper.Service.WrapperServices;
 namespace Sandpiper.ViewModels
 {
     public class PetItem : BasePropertyChangedModel

@@ -5,7 +5,6 @@ namespace Sandpiper.ViewModels
 	using System.Threading.Tasks;
 
 	using Sandpiper.Analytics;
-	using Sandpiper.Factories;
 	using Sandpiper.Services;
 	using Sandpiper.Service.CrossPlatform;
 	using Sandpiper.Service;
@@ -20,12 +19,7 @@ namespace Sandpiper.ViewModels
 
     using Polly;
     using System.Net.Http;
-    using Sandpiper.ViewModels.Base;
     using Sandpiper.Models;
-    using Sandpiper.Services.Report;
-    using Sandpiper.Messages;
-    using Sandpiper.Services.Connectivity;
-    using Sandpiper.Providers;
     using Microsoft.AppCenter.Crashes;
     using Prism.Commands;
     using Prism.Mvvm;

@@ -15,7 +15,6 @@ using Sandpiper.Behaviors;
 using Sandpiper.Interfaces;
 using Sandpiper.Service;
 using Sandpiper.Service.CrossPlatform;
-using Sandpiper.Service.Identity;
 using Sandpiper.Service.Models;
 using Sandpiper.Services;
 using Sandpiper.Views;

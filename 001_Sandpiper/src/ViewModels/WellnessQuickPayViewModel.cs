@@ -1,7 +1,6 @@
 using Prism.Mvvm;
 using Prism.Navigation;
 using Rg.Plugins.Popup.Services;
-using Sandpiper.Resources;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
 using Sandpiper.Views.Popups;

@@ -3,7 +3,7 @@ using Prism.Services;
 using Rg.Plugins.Popup.Services;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
-using Sandpiper.ViewModels.Claim_ClaimInfoViewModel;
+using static Sandpiper.ViewModels.Claim_ClaimInfoViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -31,7 +31,7 @@ namespace Sandpiper.Views.Popups
         {
             // Clearing this setting only on close means choosing Settings leaves the notice
             // enabled, so it can show again.
-            Settings.FingerprintAvailableNotification = false;
+            Helpers.Settings.FingerprintAvailableNotification = false;
 
             await PopupNavigation.Instance.PopAsync(true);
         }
