@@ -107,6 +107,7 @@ namespace Prism.Navigation
                     Leave(masterDetailPage.Detail, parameters);
                 }
                 masterDetailPage.Detail = detail;
+                masterDetailPage.IsPresented = false;
                 Arrive(detail, parameters);
             }
             else
