@@ -128,7 +128,7 @@ namespace Sandpiper
             containerRegistry.RegisterForNavigation<ContactUs>();
             containerRegistry.RegisterForNavigation<FAQ>();
             containerRegistry.RegisterForNavigation<GeneralQuestions>();
-            containerRegistry.RegisterForNavigation<WhiskerDocs>();
+            containerRegistry.RegisterForNavigation<Views.WhiskerDocs>();
             containerRegistry.RegisterForNavigation<CoverageChange>();
             containerRegistry.RegisterForNavigation<Poison>();
             containerRegistry.RegisterForNavigation<AddAPet>();
