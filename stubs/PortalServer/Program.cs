@@ -13,6 +13,13 @@ namespace PortalServer
 {
     public static class Portal
     {
+        private static int _inFlight;
+
+        /// <summary>
+        /// The requests being answered now, by every stand-in started in this process.
+        /// </summary>
+        public static int InFlight => _inFlight;
+
         public static Task Main(string[] args) => Build(args, quiet: false).RunAsync();
 
         /// <summary>
@@ -35,11 +42,20 @@ namespace PortalServer
             }
             var app = builder.Build();
             var store = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
-            // The client's PDF link doubles the slash after the base address.
-            app.Use((context, next) =>
+            // The client's PDF link doubles the slash after the base address. Requests are counted
+            // while they run, so the phone stand-in can wait until the portal has answered.
+            app.Use(async (context, next) =>
             {
-                context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value ?? "", "/{2,}", "/"));
-                return next(context);
+                Interlocked.Increment(ref _inFlight);
+                try
+                {
+                    context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value ?? "", "/{2,}", "/"));
+                    await next(context);
+                }
+                finally
+                {
+                    Interlocked.Decrement(ref _inFlight);
+                }
             });
             app.UseRouting();
             Routes(app, store);
