@@ -177,7 +177,7 @@ namespace Sandpiper.Views
 
             switch (args.Type)
             {
-                case Effects.Touch.TouchActionType.Pressed:
+                case Sandpiper.Effects.Touch.TouchActionType.Pressed:
                     // 200-pixel grab radius; when several corners are in reach, the first in array
                     // order wins.
                     int index = HitTest(touchLocation, 200);
@@ -192,7 +192,7 @@ namespace Sandpiper.Views
                     }
                     DrawCroppingArea();
                     break;
-                case Effects.Touch.TouchActionType.Moved:
+                case Sandpiper.Effects.Touch.TouchActionType.Moved:
                     if (selectedPoint != -1)
                     {
                         // The handle follows the finger with no clamping to the image or canvas.
@@ -200,7 +200,7 @@ namespace Sandpiper.Views
                         DrawCroppingArea();
                     }
                     break;
-                case Effects.Touch.TouchActionType.Released:
+                case Sandpiper.Effects.Touch.TouchActionType.Released:
                     selectedPoint = -1;
                     break;
             }
