@@ -88,7 +88,7 @@ namespace Sandpiper.Host
 
         public Page MainPage => Ui.Invoke(() => App.MainPage);
 
-        public string OpenAlert => _alert != null ? "-- alert: " + _alert.Title + " --\n" + _alert.Message + "\n[" + _alert.Accept + "] [" + _alert.Cancel + "]"
+        public string OpenAlert => _alert != null ? "-- alert: " + _alert.Title + " --\n" + _alert.Message + "\n" + string.Join(" ", new[] { _alert.Accept, _alert.Cancel }.Where(b => b != null).Select(b => "[" + b + "]"))
             : _sheet != null ? "-- choose: " + _sheet.Title + " --\n" + string.Join(" ", _sheet.Buttons.Concat(new[] { _sheet.Destruction, _sheet.Cancel }).Where(b => b != null).Select(b => "[" + b + "]"))
             : null;
 

@@ -2,6 +2,7 @@
 // calls and the app's async continuations are posted to it and run in order.
 using System;
 using System.Collections.Concurrent;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace Sandpiper.Host
@@ -90,7 +91,7 @@ namespace Sandpiper.Host
             }
             if (error != null)
             {
-                throw new InvalidOperationException(error.Message, error);
+                ExceptionDispatchInfo.Capture(error).Throw();
             }
             return result;
         }
