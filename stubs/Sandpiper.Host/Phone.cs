@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using Plugin.Fingerprint;
@@ -28,6 +29,7 @@ namespace Sandpiper.Host
         private AlertArguments _alert;
         private ActionSheetArguments _sheet;
         private List<string> _lastScreen = new List<string>();
+        private readonly bool _crashOnUnhandled;
 
         public UiThread Ui { get; }
         public HostPlatform Platform { get; }
@@ -49,9 +51,12 @@ namespace Sandpiper.Host
 
         /// <param name="deviceFolder">Where the phone keeps its accounts, settings and crash
         /// reports; a new temporary folder when null.</param>
-        public Phone(string deviceFolder = null, string platform = null, Action<string> print = null)
+        /// <param name="crashOnUnhandled">As on a phone, an exception that escapes the app ends the
+        /// run (it is recorded as the last session's crash); else it is kept in Crashes.</param>
+        public Phone(string deviceFolder = null, string platform = null, Action<string> print = null, bool crashOnUnhandled = false)
         {
             Print = print;
+            _crashOnUnhandled = crashOnUnhandled;
             DeviceFolder = deviceFolder ?? Path.Combine(Path.GetTempPath(), "sandpiper-phone-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DeviceFolder);
             Environment.SetEnvironmentVariable("SANDPIPER_DEVICE_DIR", DeviceFolder);
@@ -428,8 +433,12 @@ namespace Sandpiper.Host
 
         private void OnUnhandled(Exception ex)
         {
-            Crashes.Add(ex);
             Write("unhandled exception: " + ex);
+            if (_crashOnUnhandled)
+            {
+                ExceptionDispatchInfo.Capture(ex).Throw();
+            }
+            Crashes.Add(ex);
         }
 
         public void Write(string line)
