@@ -30,6 +30,7 @@ namespace Sandpiper.Host
         private ActionSheetArguments _sheet;
         private List<string> _lastScreen = new List<string>();
         private readonly bool _crashOnUnhandled;
+        private bool _disposed;
 
         public UiThread Ui { get; }
         public HostPlatform Platform { get; }
@@ -74,7 +75,14 @@ namespace Sandpiper.Host
                 SynchronizationContext.SetSynchronizationContext(Ui);
                 Device.PlatformServices = Platform;
                 Device.Info = new HostDeviceInfo();
+                // A new phone: no app of an earlier one listens any more, and its devices start afresh.
                 typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static)?.Invoke(null, null);
+                typeof(Connectivity).GetField(nameof(Connectivity.ConnectivityChanged), BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
+                Connectivity.SwitchNetwork(true);
+                CrossFingerprint.Answer(false);
+                CrossMedia.NextPhoto = null;
+                Geolocation.LastKnownLocation = null;
+                Geocoding.PostalCode = null;
                 while (PopupNavigation.Instance.PopupStack.Count > 0)
                 {
                     PopupNavigation.Instance.PopAsync(false);
@@ -100,7 +108,8 @@ namespace Sandpiper.Host
         /// <summary>
         /// The screen as the user sees it now.
         /// </summary>
-        public List<string> Show() => Ui.Invoke(() => Screen.Render(App.MainPage, OpenAlert));
+        public List<string> Show() => Ui.Invoke(() => Screen.Render(App.MainPage, OpenAlert
+            ?? (CrossFingerprint.Prompt != null ? "-- fingerprint: " + CrossFingerprint.Prompt + " --" : null)));
 
         public string ScreenText => string.Join("\n", Show());
 
@@ -156,11 +165,9 @@ namespace Sandpiper.Host
 
         private void Type(string rest)
         {
-            var (name, text) = Split(rest);
             Ui.Invoke(() =>
             {
-                var thing = Screen.Find(Things(), name, t => t.View is InputView || t.View is DatePicker)
-                    ?? throw new HostException("no field '" + name + "' to type into");
+                var (thing, text) = FindNamed(rest, t => t.View is InputView || t.View is DatePicker, "field");
                 var view = (VisualElement)thing.View;
                 Focus(view, true);
                 switch (view)
@@ -189,7 +196,7 @@ namespace Sandpiper.Host
             }
             Ui.Invoke(() =>
             {
-                var thing = Screen.Find(Things(), name, t => !(t.View is InputView))
+                var thing = Screen.Find(Things(), name, t => t.View is Button || t.View is Xamarin.Forms.Switch || t.Cell != null || TapsOf(t.View) != null)
                     ?? throw new HostException("nothing '" + name + "' to tap");
                 switch (thing.View)
                 {
@@ -201,14 +208,11 @@ namespace Sandpiper.Host
                         toggle.IsToggled = !toggle.IsToggled;
                         return;
                 }
-                for (Element element = thing.View; element != null && !(element is Page) && !(element is ListView); element = element.Parent)
+                var tapped = TapsOf(thing.View);
+                if (tapped != null)
                 {
-                    var taps = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
-                    if (taps != null && taps.Count > 0)
-                    {
-                        taps.ForEach(tap => tap.SendTapped((View)element));
-                        return;
-                    }
+                    tapped.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(tap => tap.SendTapped(tapped));
+                    return;
                 }
                 if (thing.Cell != null)
                 {
@@ -230,13 +234,28 @@ namespace Sandpiper.Host
             });
         }
 
+        /// <summary>
+        /// The view itself, or the nearest one around it, that has a tap gesture.
+        /// </summary>
+        private static View TapsOf(Element element)
+        {
+            for (; element != null && !(element is Page) && !(element is ListView); element = element.Parent)
+            {
+                if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                {
+                    return view;
+                }
+            }
+            return null;
+        }
+
         private void Pick(string rest)
         {
-            var (name, item) = Split(rest);
             Ui.Invoke(() =>
             {
-                var picker = (Picker)(Screen.Find(Things(), name, t => t.View is Picker)?.View
-                    ?? throw new HostException("no picker '" + name + "'"));
+                var (thing, item) = FindNamed(rest, t => t.View is Picker, "picker");
+                var picker = (Picker)thing.View;
+                string name = picker.Title ?? picker.StyleId;
                 var items = picker.Items.ToList();
                 int index = items.FindIndex(i => string.Equals(i, item, StringComparison.OrdinalIgnoreCase));
                 if (index < 0)
@@ -248,8 +267,8 @@ namespace Sandpiper.Host
         }
 
         /// <summary>
-        /// The back button: a popup gets it first; else the visible page, and when the page does not
-        /// take it, its NavigationPage goes back a page.
+        /// The back button: a popup gets it first; on a pushed page it is the navigation bar's back
+        /// arrow, which goes back a page; else the visible page gets the device's back button.
         /// </summary>
         private void Back()
         {
@@ -270,9 +289,13 @@ namespace Sandpiper.Host
                     return;
                 }
                 Page page = Screen.VisiblePage(App.MainPage);
-                if (!page.SendBackButtonPressed() && page.Parent is NavigationPage navigation && navigation.Navigation.NavigationStack.Count > 1)
+                if (page.Parent is NavigationPage navigation && navigation.Navigation.NavigationStack.Count > 1)
                 {
                     navigation.PopAsync();
+                }
+                else
+                {
+                    page.SendBackButtonPressed();
                 }
             });
         }
@@ -343,7 +366,7 @@ namespace Sandpiper.Host
 
         /// <summary>
         /// Waits until the UI thread has nothing to do and the portal answers no request, for a
-        /// quarter of a second; on the way it enables and shows the pages the app put up.
+        /// tenth of a second; on the way it enables and shows the pages the app put up.
         /// </summary>
         public void Settle(int timeoutMs = 20000)
         {
@@ -356,7 +379,7 @@ namespace Sandpiper.Host
                 {
                     quiet.Restart();
                 }
-                else if (quiet.ElapsedMilliseconds >= 250)
+                else if (quiet.ElapsedMilliseconds >= 100)
                 {
                     return;
                 }
@@ -421,14 +444,28 @@ namespace Sandpiper.Host
             ((IVisualElementController)view).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, focused);
         }
 
-        private static (string, string) Split(string rest)
+        /// <summary>
+        /// Splits "name text" where the name may have several words: the longest leading words
+        /// that name a view of the kind, else the first word.
+        /// </summary>
+        private (Shown, string) FindNamed(string rest, Func<Shown, bool> kind, string what)
         {
-            string[] parts = rest.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
-            if (parts.Length < 2)
+            string[] words = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length < 2)
             {
-                throw new HostException("name what and then the text");
+                throw new HostException("name the " + what + " and then the text");
             }
-            return (parts[0], parts[1]);
+            var things = Things();
+            for (int count = words.Length - 1; count >= 1; count--)
+            {
+                string name = string.Join(" ", words.Take(count));
+                var thing = Screen.Find(things, name, kind);
+                if (thing != null && (count == 1 || Screen.Names(thing.View).Any(n => n != null && n.StartsWith(name, StringComparison.OrdinalIgnoreCase))))
+                {
+                    return (thing, string.Join(" ", words.Skip(count)));
+                }
+            }
+            throw new HostException("no " + what + " '" + words[0] + "'");
         }
 
         private void OnUnhandled(Exception ex)
@@ -452,8 +489,12 @@ namespace Sandpiper.Host
 
         public void Dispose()
         {
-            _portal.StopAsync().GetAwaiter().GetResult();
-            Ui.Dispose();
+            if (!_disposed)
+            {
+                _disposed = true;
+                _portal.StopAsync().GetAwaiter().GetResult();
+                Ui.Dispose();
+            }
         }
     }
 

@@ -250,7 +250,7 @@ namespace Sandpiper.Host
                 ?? candidates.FirstOrDefault(t => t.Text != null && t.Text.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0);
         }
 
-        private static IEnumerable<string> Names(Element element)
+        public static IEnumerable<string> Names(Element element)
         {
             yield return element.StyleId;
             yield return element.AutomationId;

@@ -14,7 +14,17 @@ namespace Sandpiper.Tests
             Phone = new Phone(platform: platform);
         }
 
-        protected Phone Phone { get; }
+        protected Phone Phone { get; private set; }
+
+        /// <summary>
+        /// Quits the app and starts it again on the same phone (its accounts and settings kept);
+        /// the portal starts afresh.
+        /// </summary>
+        protected void Restart()
+        {
+            Dispose();
+            Phone = new Phone(Phone.DeviceFolder, Phone.Platform.RuntimePlatform);
+        }
 
         protected string Screen => Phone.ScreenText;
 

@@ -115,7 +115,7 @@ namespace Sandpiper.ViewModels
             _navigationService = navigationService;
             _authHandler = depService.Get<IAuthHandler>();
             _serviceClient = serviceClient;
-            // Starts false; the shown code never sets it to true.
+            // Starts false; arriving with "LoggedOut" sets it.
             JustLoggedOut = false;
         }
         #endregion
@@ -288,6 +288,11 @@ namespace Sandpiper.ViewModels
             // Analytics
             GASConnect.Track_App_Page("MainPage");
 
+            if (parameters.ContainsKey("LoggedOut"))
+            {
+                JustLoggedOut = (bool)parameters["LoggedOut"];
+            }
+
             // Biometric sign-in starts on arrival only when enabled and the user has not just
             // logged out.
             if (Settings.FingerprintLoginEnabled && !JustLoggedOut)
@@ -296,8 +301,13 @@ namespace Sandpiper.ViewModels
             }
 
             // Runs after the biometric command starts, so the stored username is shown while the
-            // prompt is open; it returns an empty string when nothing is stored.
+            // prompt is open; it returns an empty string when nothing is stored. A new login coming
+            // back from Register brings its email instead.
             UserName = GetUsername();
+            if (parameters.ContainsKey("Email"))
+            {
+                UserName = (string)parameters["Email"];
+            }
         }
 
         private string GetUsername()
