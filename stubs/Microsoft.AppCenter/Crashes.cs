@@ -1,9 +1,9 @@
 // Stand-in for App Center Crashes: reports are kept in the device folder (SANDPIPER_DEVICE_DIR, else
 // the user's local application data) instead of being sent. The first use of Crashes installs a
-// handler that writes an unhandled exception to last-crash.txt; the next run reads (and removes)
-// that file as the last session's crash, which is held until NotifyUserConfirmation. A sent crash,
-// with the attachments from GetErrorAttachments, and every TrackError are appended to
-// crash-reports.txt as one JSON object a line.
+// handler that writes an unhandled exception to last-crash.txt; the next session on that folder
+// reads (and removes) that file as the last session's crash, which is held until
+// NotifyUserConfirmation. A sent crash, with the attachments from GetErrorAttachments, and every
+// TrackError are appended to crash-reports.txt as one JSON object a line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,25 +22,13 @@ namespace Microsoft.AppCenter.Crashes
     public static class Crashes
     {
         private static readonly object Gate = new object();
-        private static readonly string CrashPath;
-        private static readonly string ReportsPath;
-        private static readonly bool CrashedInLastSession;
+        private static string _sessionPath;
+        private static bool _crashedInLastSession;
         private static ErrorReport _pending;
 
         static Crashes()
         {
-            string folder = Environment.GetEnvironmentVariable("SANDPIPER_DEVICE_DIR")
-                ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Sandpiper");
-            Directory.CreateDirectory(folder);
-            CrashPath = Path.Combine(folder, "last-crash.txt");
-            ReportsPath = Path.Combine(folder, "crash-reports.txt");
-            if (File.Exists(CrashPath))
-            {
-                _pending = new ErrorReport(File.ReadAllText(CrashPath));
-                CrashedInLastSession = true;
-                File.Delete(CrashPath);
-            }
-            AppDomain.CurrentDomain.UnhandledException += (sender, e) => File.WriteAllText(CrashPath, e.ExceptionObject.ToString());
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) => File.WriteAllText(PathOf("last-crash.txt"), e.ExceptionObject.ToString());
         }
 
         // Kept for the app; a crash report here always waits for the user's confirmation.
@@ -52,7 +40,11 @@ namespace Microsoft.AppCenter.Crashes
 
         public static Task<bool> HasCrashedInLastSessionAsync()
         {
-            return Task.FromResult(CrashedInLastSession);
+            lock (Gate)
+            {
+                Session();
+                return Task.FromResult(_crashedInLastSession);
+            }
         }
 
         public static void NotifyUserConfirmation(UserConfirmation userConfirmation)
@@ -60,6 +52,7 @@ namespace Microsoft.AppCenter.Crashes
             ErrorReport report;
             lock (Gate)
             {
+                Session();
                 report = _pending;
                 _pending = null;
             }
@@ -77,18 +70,49 @@ namespace Microsoft.AppCenter.Crashes
             Write("error", exception.ToString(), Enumerable.Empty<ErrorAttachmentLog>());
         }
 
+        /// <summary>
+        /// A session starts with the first use on a device folder: the last session's crash, if one
+        /// was recorded there, is taken up and held for the user's confirmation.
+        /// </summary>
+        private static void Session()
+        {
+            string crashPath = PathOf("last-crash.txt");
+            if (crashPath == _sessionPath)
+            {
+                return;
+            }
+            _sessionPath = crashPath;
+            _crashedInLastSession = File.Exists(crashPath);
+            _pending = _crashedInLastSession ? new ErrorReport(File.ReadAllText(crashPath)) : null;
+            if (_crashedInLastSession)
+            {
+                File.Delete(crashPath);
+            }
+        }
+
+        /// <summary>
+        /// An attachment whose file name is a file on the phone carries that file's text too.
+        /// </summary>
         private static void Write(string kind, string exception, IEnumerable<ErrorAttachmentLog> attachments)
         {
             string line = JsonConvert.SerializeObject(new
             {
                 Kind = kind,
                 Exception = exception,
-                Attachments = attachments.Where(a => a != null).Select(a => new { a.FileName, a.Text })
+                Attachments = attachments.Where(a => a != null).Select(a => new { a.FileName, a.Text, File = File.Exists(a.FileName) ? File.ReadAllText(a.FileName) : null })
             });
             lock (Gate)
             {
-                File.AppendAllText(ReportsPath, line + Environment.NewLine);
+                File.AppendAllText(PathOf("crash-reports.txt"), line + Environment.NewLine);
             }
+        }
+
+        private static string PathOf(string file)
+        {
+            string folder = Environment.GetEnvironmentVariable("SANDPIPER_DEVICE_DIR")
+                ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Sandpiper");
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, file);
         }
     }
 }

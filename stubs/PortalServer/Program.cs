@@ -20,6 +20,11 @@ namespace PortalServer
         /// </summary>
         public static int InFlight => _inFlight;
 
+        /// <summary>
+        /// While the phone's network is off, every request is cut off unanswered.
+        /// </summary>
+        public static bool Offline { get; set; }
+
         public static Task Main(string[] args) => Build(args, quiet: false).RunAsync();
 
         /// <summary>
@@ -49,6 +54,11 @@ namespace PortalServer
                 Interlocked.Increment(ref _inFlight);
                 try
                 {
+                    if (Offline)
+                    {
+                        context.Abort();
+                        return;
+                    }
                     context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value ?? "", "/{2,}", "/"));
                     await next(context);
                 }

@@ -78,6 +78,8 @@ namespace Sandpiper.Host
                 // A new phone: no app of an earlier one listens any more, and its devices start afresh.
                 typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static)?.Invoke(null, null);
                 typeof(Connectivity).GetField(nameof(Connectivity.ConnectivityChanged), BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
+                typeof(Microsoft.AppCenter.Crashes.Crashes).GetField("_sessionPath", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
+                PortalServer.Portal.Offline = false;
                 Connectivity.SwitchNetwork(true);
                 CrossFingerprint.Answer(false);
                 CrossMedia.NextPhoto = null;
@@ -137,7 +139,10 @@ namespace Sandpiper.Host
                     case "back": Back(); break;
                     case "answer": Answer(rest); break;
                     case "photo": CrossMedia.NextPhoto = Path.GetFullPath(rest); break;
-                    case "network": Ui.Invoke(() => Connectivity.SwitchNetwork(rest.Trim() == "on")); break;
+                    case "network":
+                        PortalServer.Portal.Offline = rest.Trim() != "on";
+                        Ui.Invoke(() => Connectivity.SwitchNetwork(!PortalServer.Portal.Offline));
+                        break;
                     case "finger":
                         if (!CrossFingerprint.Answer(rest.Trim() == "ok")) Write("no fingerprint prompt is open");
                         break;

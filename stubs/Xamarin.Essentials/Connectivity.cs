@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Essentials' Connectivity: the phone's network, on (Internet) until the phone
 // (the host's `network off|on`) calls SwitchNetwork, which raises ConnectivityChanged on the calling
-// thread when the access changes.
+// thread for each change the phone notices, also one that leaves the access as it was.
 using System;
 
 namespace Xamarin.Essentials
@@ -29,12 +29,8 @@ namespace Xamarin.Essentials
 
         public static void SwitchNetwork(bool on)
         {
-            var access = on ? NetworkAccess.Internet : NetworkAccess.None;
-            if (access != NetworkAccess)
-            {
-                NetworkAccess = access;
-                ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(access));
-            }
+            NetworkAccess = on ? NetworkAccess.Internet : NetworkAccess.None;
+            ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(NetworkAccess));
         }
     }
 }

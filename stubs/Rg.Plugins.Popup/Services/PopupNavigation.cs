@@ -21,7 +21,7 @@ namespace Rg.Plugins.Popup.Services
 
     public static class PopupNavigation
     {
-        public static IPopupNavigation Instance { get; } = new PopupNavigationImpl();
+        public static IPopupNavigation Instance { get; private set; } = new PopupNavigationImpl();
     }
 
     internal class PopupNavigationImpl : IPopupNavigation
