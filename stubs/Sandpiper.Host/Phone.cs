@@ -404,8 +404,17 @@ namespace Sandpiper.Host
                 {
                     page.SendAppearing();
                 }
+                if (page is NavigationPage navigation)
+                {
+                    // As on a phone, a pushed page appears before the push ends, so before Prism's
+                    // OnNavigatedTo.
+                    navigation.Pushed -= OnPushed;
+                    navigation.Pushed += OnPushed;
+                }
             }
         }
+
+        private void OnPushed(object sender, NavigationEventArgs e) => SendAppearances();
 
         private List<Shown> Things()
         {

@@ -23,10 +23,10 @@ namespace Sandpiper.ViewModels
         #region Commands
 
         /// <summary>
-        /// CanCallVet is checked only when the command is created. The getter returns a new
-        /// instance each time, so a binding read after VetPhone is set sees the current value.
+        /// The button binds the instance built before VetPhone is set; it observes VetPhone, so it
+        /// is enabled once the vet has a phone number.
         /// </summary>
-        public DelegateCommand CallVetCommand => new DelegateCommand(CallVet, CanCallVet);
+        public DelegateCommand CallVetCommand => new DelegateCommand(CallVet, CanCallVet).ObservesProperty(() => VetPhone);
         public DelegateCommand GetDirectionsCommand => new DelegateCommand(GetDirections);
         public DelegateCommand AddToFavoritesCommand => new DelegateCommand(AddToFavoritesAsync);
         #endregion

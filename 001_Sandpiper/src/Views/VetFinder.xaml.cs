@@ -44,9 +44,11 @@ namespace Sandpiper.Views
         }
         protected override void OnAppearing()
         {
-            // Only the current location is subscribed here, so OnVetResults is never called on
-            // this page.
+            // The location on entry comes as a Location, the geocoded zip of a search as a
+            // Position.
             MessagingCenter.Subscribe<VetFinderViewModel, Location>(this, "CurrentLocation", OnCurrentLocation);
+            MessagingCenter.Subscribe<VetFinderViewModel, Position>(this, "CurrentLocation", (sender, position) => MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(position, Distance.FromMiles(10))));
+            MessagingCenter.Subscribe<VetFinderViewModel, List<BrarafenContractsPortalModelVet>>(this, "VetResults", OnVetResults);
             base.OnAppearing();
         }
 
