@@ -1,5 +1,6 @@
 // Stand-ins for the services each phone platform registers with DependencyService: analytics
-// (printed), the file downloader (into the host's download folder) and the PDF viewer (printed).
+// (printed), the file downloader (into the host's download folder; it fails while the network is
+// off) and the PDF viewer (printed).
 using System;
 using System.IO;
 using System.Net.Http;
@@ -42,6 +43,7 @@ namespace Sandpiper.Host
             var result = new DownloadEventArgs();
             try
             {
+                if (Xamarin.Essentials.Connectivity.NetworkAccess != Xamarin.Essentials.NetworkAccess.Internet) throw new HttpRequestException("the phone has no network");
                 using (var client = new HttpClient())
                 {
                     byte[] data = await client.GetByteArrayAsync(url);

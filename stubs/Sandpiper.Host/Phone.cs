@@ -75,6 +75,7 @@ namespace Sandpiper.Host
                 Device.PlatformServices = Platform;
                 Device.Info = new HostDeviceInfo();
                 typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static)?.Invoke(null, null);
+                typeof(Connectivity).GetField("ConnectivityChanged", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
                 while (PopupNavigation.Instance.PopupStack.Count > 0)
                 {
                     PopupNavigation.Instance.PopAsync(false);

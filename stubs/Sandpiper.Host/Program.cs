@@ -11,7 +11,7 @@ namespace Sandpiper.Host
         {
             string deviceFolder = Environment.GetEnvironmentVariable("SANDPIPER_DEVICE_DIR")
                 ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Sandpiper");
-            using (var phone = new Phone(deviceFolder, print: Console.WriteLine, crashOnUnhandled: true))
+            using (var phone = new Phone(deviceFolder, Environment.GetEnvironmentVariable("SANDPIPER_PLATFORM"), Console.WriteLine, crashOnUnhandled: true))
             {
                 phone.Run("show");
                 string line;

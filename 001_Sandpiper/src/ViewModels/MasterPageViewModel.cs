@@ -78,7 +78,7 @@ namespace Sandpiper.ViewModels
         }
 
         /// <summary>
-        /// Not called in the shown code, so WelcomeMessage is never set here.
+        /// Sets the menu's WelcomeMessage from the account; called when the menu is navigated to.
         /// </summary>
         private async void GetAccountData()
         {
@@ -198,7 +198,7 @@ namespace Sandpiper.ViewModels
 
         public void OnNavigatedTo(INavigationParameters parameters)
         {
-            
+            GetAccountData();
         }
 
         public void OnNavigatingTo(INavigationParameters parameters)

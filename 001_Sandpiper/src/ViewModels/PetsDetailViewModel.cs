@@ -266,7 +266,7 @@ namespace Sandpiper.ViewModels
         public void OnNavigatedFrom(INavigationParameters parameters)
         {
             // Unsubscribing when leaving stops a hidden page from reacting to download messages;
-            // this is harmless on Android, where nothing was subscribed.
+            // this is harmless on iOS, where nothing was subscribed.
             MessagingCenter.Unsubscribe<PopupFileDownload, string>(this, "File Downloaded Successfully");
             MessagingCenter.Unsubscribe<PopupFileDownload>(this, "File Download Failed");
         }
@@ -287,9 +287,9 @@ namespace Sandpiper.ViewModels
             }
             Activity = false;
 
-            // The handlers are only subscribed on iOS, so on Android the success and failure
-            // handlers here are never reached through these messages.
-            if (Device.RuntimePlatform == Device.iOS)
+            // Only Android downloads through the popup, so the handlers are subscribed off iOS, as
+            // on the Pets page.
+            if (Device.RuntimePlatform != Device.iOS)
             {
                 // Each visit subscribes again; the matching unsubscribe in OnNavigatedFrom keeps a
                 // single handler per message.

@@ -524,7 +524,7 @@ namespace Sandpiper.ViewModels
             // Balances the subscriptions made in the constructor and in OnNavigatedTo, so a view
             // model that has been left no longer reacts to these messages.
             MessagingCenter.Unsubscribe<Pets>(this, "ReturnToHomepage");
-            MessagingCenter.Unsubscribe<PopupFileDownload>(this, "File Downloaded Successfully");
+            MessagingCenter.Unsubscribe<PopupFileDownload, string>(this, "File Downloaded Successfully");
             MessagingCenter.Unsubscribe<PopupFileDownload>(this, "File Download Failed");
         }
 
