@@ -723,9 +723,10 @@ namespace Sandpiper.ViewModels
                 }
             }
 
-            // Defaults the form to bank withdrawal. The explicit call below repeats what the
-            // setter already did.
-            SelectedPaymentType = PaymentTypes.FirstOrDefault(o => o.Equals("Checking Account Withdrawl"));
+            // Defaults the form to bank withdrawal on the first visit; coming back from the card
+            // scanner keeps the type chosen. The explicit call below repeats what the setter
+            // already did.
+            SelectedPaymentType = SelectedPaymentType ?? PaymentTypes.FirstOrDefault(o => o.Equals("Checking Account Withdrawl"));
             SetVisibleFieldsPaymentType();
         }
 

@@ -58,9 +58,10 @@ namespace Sandpiper.Controls.Billing
         private static void HandleInvoicePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var ucRef = (InvoiceItem)bindable;
-            if (ucRef != null)
+            // A null invoice comes when the list lets the cell go (its items are replaced); the
+            // labels are then left as they are.
+            if (ucRef != null && newValue != null)
             {
-                // Assumes a non-null invoice, because the labels are filled from it directly.
                 var val = (BrarafenContractsPortalModelInvoiceSummary)newValue;
                 ucRef.lblInvoiceTotal.Text = val.TotalRemaining.ToString("c");
                 ucRef.lblInvoiceNumber.Text = val.InvoiceNumber;
