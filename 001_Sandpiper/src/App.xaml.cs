@@ -107,6 +107,7 @@ namespace Sandpiper
             containerRegistry.RegisterForNavigation<Claim_DateAndVet>();
             containerRegistry.RegisterForNavigation<Claim_ClaimInfo>();
             containerRegistry.RegisterForNavigation<Claim_Upload>();
+            containerRegistry.RegisterForNavigation<CameraPage>();
             containerRegistry.RegisterForNavigation<Claim_ClaimSubmitSummary, Claim_ClaimSubmitSummaryViewModel>();
             containerRegistry.RegisterForNavigation<Pets>();
             containerRegistry.RegisterForNavigation<PetsDetail>();

@@ -382,7 +382,7 @@ namespace Sandpiper.Host
 
         /// <summary>
         /// As a platform does: the pages on the screen are enabled and get Appearing, the pages that
-        /// left it get Disappearing.
+        /// left it get Disappearing; a popup is laid out on the screen, so a canvas in it is painted.
         /// </summary>
         private void SendAppearances()
         {
@@ -404,6 +404,23 @@ namespace Sandpiper.Host
                 {
                     page.SendAppearing();
                 }
+                else if (page is Rg.Plugins.Popup.Pages.PopupPage && page.Width <= 0)
+                {
+                    Enable(page);
+                    page.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives the view and the views in it their platform part, which layout waits for.
+        /// </summary>
+        private static void Enable(Element element)
+        {
+            ((VisualElement)element).IsPlatformEnabled = true;
+            foreach (Element child in ((IElementController)element).LogicalChildren.OfType<VisualElement>())
+            {
+                Enable(child);
             }
         }
 

@@ -223,9 +223,9 @@ namespace Sandpiper.ViewModels
         }
 
         /// <summary>
-        /// Registers a one-shot handler that snapshots the three claim-type switches when the view
-        /// sends "SaveSelectClaimTypeInfo". The handler unsubscribes itself after the first
-        /// message.
+        /// Registers a one-shot handler that snapshots the three claim-type switches, the story and
+        /// the first-occurrence date when the view sends "SaveSelectClaimTypeInfo". The handler
+        /// unsubscribes itself after the first message.
         /// </summary>
         public void OnNavigatedTo(INavigationParameters parameters)
         {
@@ -235,7 +235,10 @@ namespace Sandpiper.ViewModels
                 {
                     AccidentSwitch = AccidentSwitch,
                     IllnessSwitch = IllnessSwitch,
-                    WellnessSwitch = WellnessSwitch
+                    WellnessSwitch = WellnessSwitch,
+                    StoryOfOccurence = StoryOfOccurence,
+                    FirstOccurence = FirstOccurence,
+                    FirstOccurenceDisplay = FirstOccurence?.ToString("MMM dd, yyyy") ?? "Pick Date"
                 };
                 MessagingCenter.Unsubscribe<Views.Claim_SelectClaimType>(this, "SaveSelectClaimTypeInfo");
             });
