@@ -410,7 +410,7 @@ namespace Sandpiper.Host
 
         /// <summary>
         /// As a platform does: the pages on the screen are enabled and get Appearing, the pages that
-        /// left it get Disappearing.
+        /// left it get Disappearing; a popup is laid out on the screen, so a canvas in it is painted.
         /// </summary>
         private void SendAppearances()
         {
@@ -432,6 +432,11 @@ namespace Sandpiper.Host
                 {
                     page.SendAppearing();
                 }
+                else if (page is Rg.Plugins.Popup.Pages.PopupPage && page.Width <= 0)
+                {
+                    Enable(page);
+                    page.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
+                }
                 if (page is NavigationPage navigation)
                 {
                     // As on a phone, a pushed page appears before the push ends, so before Prism's
@@ -439,6 +444,18 @@ namespace Sandpiper.Host
                     navigation.Pushed -= OnPushed;
                     navigation.Pushed += OnPushed;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Gives the view and the views in it their platform part, which layout waits for.
+        /// </summary>
+        private static void Enable(Element element)
+        {
+            ((VisualElement)element).IsPlatformEnabled = true;
+            foreach (Element child in ((IElementController)element).LogicalChildren.OfType<VisualElement>())
+            {
+                Enable(child);
             }
         }
 
