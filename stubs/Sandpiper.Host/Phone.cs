@@ -370,8 +370,10 @@ namespace Sandpiper.Host
         }
 
         /// <summary>
-        /// Waits until the UI thread has nothing to do and the portal answers no request, for a
-        /// tenth of a second; on the way it enables and shows the pages the app put up.
+        /// Waits until the UI thread has nothing to do, the app's commands and handlers have ended
+        /// or wait for the user (an alert, the fingerprint reader), and the portal answers no
+        /// request, for a tenth of a second; on the way it enables and shows the pages the app put
+        /// up.
         /// </summary>
         public void Settle(int timeoutMs = 20000)
         {
@@ -380,7 +382,8 @@ namespace Sandpiper.Host
             while (watch.ElapsedMilliseconds < timeoutMs)
             {
                 Ui.Invoke(SendAppearances);
-                if (!Ui.Idle || PortalServer.Portal.InFlight > 0)
+                bool waitingForUser = _alert != null || _sheet != null || CrossFingerprint.Prompt != null;
+                if (!Ui.Idle || (Ui.Operations > 0 && !waitingForUser) || PortalServer.Portal.InFlight > 0)
                 {
                     quiet.Restart();
                 }

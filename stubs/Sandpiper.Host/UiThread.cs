@@ -12,6 +12,7 @@ namespace Sandpiper.Host
         private readonly BlockingCollection<(SendOrPostCallback Callback, object State)> _queue = new BlockingCollection<(SendOrPostCallback, object)>();
         private readonly Thread _thread;
         private int _busy;
+        private int _operations;
 
         public UiThread(Action<Exception> onUnhandled)
         {
@@ -39,6 +40,16 @@ namespace Sandpiper.Host
         public bool IsCurrent => Thread.CurrentThread == _thread;
 
         public bool Idle => _queue.Count == 0 && _busy == 0;
+
+        /// <summary>
+        /// The app's async void methods begun on this thread and not yet finished: its commands and
+        /// event handlers still at work.
+        /// </summary>
+        public int Operations => _operations;
+
+        public override void OperationStarted() => Interlocked.Increment(ref _operations);
+
+        public override void OperationCompleted() => Interlocked.Decrement(ref _operations);
 
         public DateTime LastActivity { get; private set; } = DateTime.UtcNow;
 
