@@ -396,22 +396,6 @@ namespace Sandpiper.Host
         }
 
         /// <summary>
-        /// Waits until the screen shows the text, or fails after the timeout.
-        /// </summary>
-        public void WaitFor(string text, int timeoutMs = 20000)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!ScreenText.Contains(text))
-            {
-                if (watch.ElapsedMilliseconds > timeoutMs)
-                {
-                    throw new TimeoutException("the screen never showed '" + text + "':\n" + ScreenText);
-                }
-                Settle(1000);
-            }
-        }
-
-        /// <summary>
         /// As a platform does: the pages on the screen are enabled and get Appearing, the pages that
         /// left it get Disappearing; a popup is laid out on the screen, so a canvas in it is painted.
         /// </summary>

@@ -1,7 +1,6 @@
 // Stand-in for the phone's screen: what is visible of the app (the page, the top popup, an open
 // alert) as lines of text, and the views a typed line names.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Rg.Plugins.Popup.Services;
@@ -29,24 +28,7 @@ namespace Sandpiper.Host
         /// The page the user sees: the Master or Detail of a MasterDetailPage, the current page of a
         /// NavigationPage.
         /// </summary>
-        public static Page VisiblePage(Page page)
-        {
-            while (true)
-            {
-                if (page is MasterDetailPage masterDetail)
-                {
-                    page = masterDetail.IsPresented ? masterDetail.Master : masterDetail.Detail;
-                }
-                else if (page is NavigationPage navigation)
-                {
-                    page = navigation.CurrentPage;
-                }
-                else
-                {
-                    return page;
-                }
-            }
-        }
+        public static Page VisiblePage(Page page) => PageChain(page).LastOrDefault();
 
         /// <summary>
         /// The pages from the MainPage down to the visible one.
@@ -94,22 +76,25 @@ namespace Sandpiper.Host
             {
                 lines.Add("[Menu]");
             }
-            var things = new List<Shown>();
-            Walk(page, things, null);
-            lines.AddRange(things.Where(t => t.Line != null).Select(t => t.Line));
+            lines.AddRange(Lines(page));
             Page popup = TopPopup;
             if (popup != null)
             {
                 lines.Add("-- popup " + popup.GetType().Name + " --");
-                things.Clear();
-                Walk(popup, things, null);
-                lines.AddRange(things.Where(t => t.Line != null).Select(t => t.Line));
+                lines.AddRange(Lines(popup));
             }
             if (alert != null)
             {
                 lines.Add(alert);
             }
             return lines;
+        }
+
+        private static IEnumerable<string> Lines(Page page)
+        {
+            var things = new List<Shown>();
+            Walk(page, things, null);
+            return things.Where(t => t.Line != null).Select(t => t.Line);
         }
 
         private static void Walk(Element element, List<Shown> things, Shown item)

@@ -30,7 +30,6 @@ namespace Sandpiper.Host
                     {
                         onUnhandled(ex);
                     }
-                    LastActivity = DateTime.UtcNow;
                     Interlocked.Exchange(ref _busy, 0);
                 }
             }) { IsBackground = true, Name = "UI" };
@@ -51,11 +50,8 @@ namespace Sandpiper.Host
 
         public override void OperationCompleted() => Interlocked.Decrement(ref _operations);
 
-        public DateTime LastActivity { get; private set; } = DateTime.UtcNow;
-
         public override void Post(SendOrPostCallback callback, object state)
         {
-            LastActivity = DateTime.UtcNow;
             if (!_queue.IsAddingCompleted)
             {
                 try
