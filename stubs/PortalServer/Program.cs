@@ -538,7 +538,7 @@ namespace PortalServer
             On("POST", "api/Registration", c =>
             {
                 var request = c.Body<BrarafenContractsPortalModelCreateUserRequest>() ?? new BrarafenContractsPortalModelCreateUserRequest();
-                var owner = store.Owners.FirstOrDefault(o => Store.Same(o.Account.AccountNumber, request.AccountNumber) && Store.Same(o.Account.ZipCode, request.Zipcode) && Store.Same(Store.Last4(o), request.Last4DigitsOnAccountInfo));
+                var owner = store.Owners.FirstOrDefault(o => Store.Same(o.Account.AccountNumber, request.AccountNumber) && Store.Same(o.Account.ZipCode, request.Zipcode) && (string.IsNullOrEmpty(request.Last4DigitsOnAccountInfo) || Store.Same(Store.Last4(o), request.Last4DigitsOnAccountInfo)));
                 string error = owner == null ? "We could not find a policy with that account number, zip code and last 4 digits."
                     : owner.Login != null ? "This policy already has a login. Please sign in or reset your password."
                     : string.IsNullOrWhiteSpace(request.LogonName) || !request.LogonName.Contains('@') ? "Please use your e-mail address as your login."

@@ -186,6 +186,7 @@ namespace PortalServer
                 period.HasPrevious = period != pet.Periods.First();
                 period.HasNext = period != pet.Periods.Last();
                 period.ClaimsPaid = Money(Paid(owner, pet, period));
+                period.AnnualDeductibleMet = Money(InPeriod(owner, pet, period).Sum(c => c.TotalDeducted ?? 0));
                 bool current = period == pet.Pet.Account;
                 period.WellnessSchedule = period.HasWellness != true ? new List<BrarafenContractsPortalModelBenefit>() : pet.QuickPay.Select(q => new BrarafenContractsPortalModelBenefit(q.ServiceSubcodeName,
                     Money(q.BenefitAmount ?? 0), Money(current ? q.PaidAmount ?? 0 : 0), Money((q.BenefitAmount ?? 0) - (current ? q.PaidAmount ?? 0 : 0)))).ToList();
@@ -194,9 +195,10 @@ namespace PortalServer
             return pet.Pet;
         }
 
-        public static double Paid(Owner owner, PetRecord pet, PetDetail period) => owner.Claims
-            .Where(c => c.PetId == pet.Pet.PetId && Day(c.ReceivedDate) >= Day(period.EffectiveDate) && Day(c.ReceivedDate) < Day(period.ExpirationDate))
-            .Sum(c => c.PaidAmount ?? 0);
+        public static double Paid(Owner owner, PetRecord pet, PetDetail period) => InPeriod(owner, pet, period).Sum(c => c.PaidAmount ?? 0);
+
+        static IEnumerable<Claim> InPeriod(Owner owner, PetRecord pet, PetDetail period) => owner.Claims
+            .Where(c => c.PetId == pet.Pet.PetId && Day(c.ReceivedDate) >= Day(period.EffectiveDate) && Day(c.ReceivedDate) < Day(period.ExpirationDate));
 
         public static BrarafenContractsPortalModelPolicyPeriod AsPolicyPeriod(PetDetail p) => new BrarafenContractsPortalModelPolicyPeriod
         {
