@@ -148,9 +148,9 @@ namespace Sandpiper.Service
             /// </param>
             public static async System.Threading.Tasks.Task RemoveACHPaymentAccountAsync(this IClaims operations, string apiVersion = "1.0", string authToken = default(string), CancellationToken cancellationToken = default(CancellationToken))
             {
-                // This method has no using block and returns nothing. The caller learns of success
-                // or failure only through the awaited task, which completes normally or throws.
-                await operations.RemoveACHPaymentAccountWithHttpMessagesAsync(apiVersion, authToken, null, cancellationToken).ConfigureAwait(false);
+                // This method returns nothing and disposes of the response. The caller learns of
+                // success or failure only through the awaited task, which completes normally or throws.
+                (await operations.RemoveACHPaymentAccountWithHttpMessagesAsync(apiVersion, authToken, null, cancellationToken).ConfigureAwait(false)).Dispose();
             }
 
             /// <summary>
@@ -858,9 +858,9 @@ namespace Sandpiper.Service
             /// </param>
             public static async System.Threading.Tasks.Task RemoveDraftClaimAsync(this IClaims operations, int draftId, string apiVersion = "1.0", string authToken = default(string), CancellationToken cancellationToken = default(CancellationToken))
             {
-                // As in the ACH removal call, the response is neither kept nor disposed here. Only
-                // completion or an exception reaches the caller.
-                await operations.RemoveDraftClaimWithHttpMessagesAsync(draftId, apiVersion, authToken, null, cancellationToken).ConfigureAwait(false);
+                // As in the ACH removal call, the response is disposed of here. Only completion or
+                // an exception reaches the caller.
+                (await operations.RemoveDraftClaimWithHttpMessagesAsync(draftId, apiVersion, authToken, null, cancellationToken).ConfigureAwait(false)).Dispose();
             }
 
     }

@@ -154,7 +154,7 @@ namespace Sandpiper.Service {
         /// </summary>
         public Uri GetPdf(int correspondenceId, string authToken)
         {
-            return new Uri(_portalClient.BaseUri?.ToString()+"/Correspondence?" + "corrrespondenceId=" + correspondenceId + "&authToken=" + authToken);
+            return new Uri(_portalClient.BaseUri?.ToString().TrimEnd('/')+"/Correspondence?" + "corrrespondenceId=" + correspondenceId + "&authToken=" + authToken);
         }
 
         public async Task<BrarafenContractsPortalModelContact> GetContact()

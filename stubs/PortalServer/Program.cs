@@ -2,7 +2,6 @@
 // groups send to (same verbs and paths), answered from the in-memory Store seeded from seed.json.
 // Alone: dotnet run --project stubs/PortalServer --urls http://127.0.0.1:5080
 // In-process: var (app, baseUrl) = await Portal.StartAsync(); then SANDPIPER_PORTAL_URL = baseUrl.
-using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
@@ -47,8 +46,8 @@ namespace PortalServer
             }
             var app = builder.Build();
             var store = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
-            // The client's PDF link doubles the slash after the base address. Requests are counted
-            // while they run, so the phone stand-in can wait until the portal has answered.
+            // Requests are counted while they run, so the phone stand-in can wait until the portal
+            // has answered.
             app.Use(async (context, next) =>
             {
                 Interlocked.Increment(ref _inFlight);
@@ -59,7 +58,6 @@ namespace PortalServer
                         context.Abort();
                         return;
                     }
-                    context.Request.Path = new PathString(Regex.Replace(context.Request.Path.Value ?? "", "/{2,}", "/"));
                     await next(context);
                 }
                 finally

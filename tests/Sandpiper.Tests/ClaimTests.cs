@@ -104,7 +104,7 @@ namespace Sandpiper.Tests
             Assert.StartsWith("== CLAIM DETAIL ==", Screen);
             Assert.Contains("Claim 40010", Screen);
             Run("tap Explanation of benefits");
-            Assert.Matches("^open http://127.0.0.1:\\d+//Correspondence\\?corrrespondenceId=9210&authToken=\\w+$", Phone.Output.Last(l => l.StartsWith("open ")));
+            Assert.Matches("^open http://127.0.0.1:\\d+/Correspondence\\?corrrespondenceId=9210&authToken=\\w+$", Phone.Output.Last(l => l.StartsWith("open ")));
             Run("back", "tap Submit a claim");
             Assert.StartsWith("== SELECT A PET ==", Screen);
         }

@@ -89,5 +89,18 @@ namespace Sandpiper.Tests
             Assert.Equal(150.0, typed.Body.Single().BenefitAmount);
             Assert.StartsWith("/portal/api/QuickPay/4?treatmentDate=2026-03-01T00%3A00%3A00", _requests[0].Url);
         }
+
+        [Fact]
+        public void Labels_read_a_missing_value_as_none_and_leave_a_phone_not_of_ten_digits_as_it_is()
+        {
+            var claim = new BrarafenContractsPortalModelClaimSummary();
+            Assert.Equal((false, "N/A"), (claim.ShowClaimLossDate, claim.ClaimDisplayLossDate));
+            Assert.Equal("", new BrarafenContractsPortalModelContact().FormattedPhoneNumber);
+            Assert.Equal("919-555-0134", new BrarafenContractsPortalModelContact { Phone = "9195550134" }.FormattedPhoneNumber);
+            Assert.Equal("19195550134", new BrarafenContractsPortalModelContact { Phone = "19195550134" }.FormattedPhoneNumber);
+            var card = new BrarafenContractsPortalModelCreditCardDetails { AccountNumber = "4111111111111111" };
+            Assert.Equal(" card ending in 1111", new BrarafenContractsPortalModelBillingInformation { BillingType = 1, CreditCardDetails = card }.Description);
+            Assert.Equal("", new BrarafenContractsPortalModelBillingInformation().Description);
+        }
     }
 }

@@ -17,12 +17,12 @@ namespace Sandpiper.Service.Models
             {
                 var exposedItem = "";
                 // Billing type 1 reads the card details. Every other value, including null, reads
-                // the ACH details instead.
+                // the ACH details instead, when there are any; with neither the label is empty.
                 if (BillingType==1)
                 {
-                    // Card type codes 1 to 4 map to brand names. Any other code leaves the brand
-                    // empty, so the text starts with " card ending in".
-                    switch(CreditCardDetails.CardType.Value)
+                    // Card type codes 1 to 4 map to brand names. Any other code, or none, leaves the
+                    // brand empty, so the text starts with " card ending in".
+                    switch(CreditCardDetails.CardType)
                     {
                         case 1:
                             {
@@ -48,7 +48,7 @@ namespace Sandpiper.Service.Models
                     exposedItem += " card ending in " + CreditCardDetails.AccountNumber.Substring(CreditCardDetails.AccountNumber.Length - 4);
                 }
 
-                else
+                else if (AchDetails != null)
                 {
                     exposedItem = "Checking account ending in " + AchDetails.AccountNumber.Substring(AchDetails.AccountNumber.Length - 4);
                 }

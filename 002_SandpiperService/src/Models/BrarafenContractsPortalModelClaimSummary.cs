@@ -99,15 +99,15 @@ namespace Sandpiper.Service.Models
         }
         /// <summary>
         /// LossDates may hold a range such as "03/01/2023 - 03/04/2023". Only the text before the
-        /// first '-' is parsed, with spaces removed. A start date of 1 Jan 2001 counts as no loss
-        /// date and hides it.
+        /// first '-' is parsed, with spaces removed. A start date of 1 Jan 2001 or no LossDates at
+        /// all counts as no loss date and hides it.
         /// </summary>
         public bool ShowClaimLossDate
         {
             get
             {
                 DateTime dtLoss;
-                if (!DateTime.TryParse(LossDates.Split('-')[0].Replace(" ",""), out dtLoss))
+                if (!DateTime.TryParse(LossDates?.Split('-')[0].Replace(" ",""), out dtLoss))
                 {
                     return false;
                 }
@@ -116,7 +116,7 @@ namespace Sandpiper.Service.Models
             
         }
         /// <summary>
-        /// Parses the same way as ShowClaimLossDate. An unparsable value gives "N/A", but the 1 Jan
+        /// Parses the same way as ShowClaimLossDate. An unparsable or missing value gives "N/A", but the 1 Jan
         /// 2001 date gives an empty string, so the two cases display differently.
         /// </summary>
         public string ClaimDisplayLossDate
@@ -124,7 +124,7 @@ namespace Sandpiper.Service.Models
             get
             {
                 DateTime dtLoss;
-                if (!DateTime.TryParse(LossDates.Split('-')[0].Replace(" ", ""), out dtLoss))
+                if (!DateTime.TryParse(LossDates?.Split('-')[0].Replace(" ", ""), out dtLoss))
                 {
                     return "N/A";
                 }

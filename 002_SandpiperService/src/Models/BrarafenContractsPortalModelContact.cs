@@ -13,15 +13,15 @@ namespace Sandpiper.Service.Models
     public class BrarafenContractsPortalModelContact
     {
         /// <summary>
-        /// Inserts dashes into the first run of ten digits, so "5551234567" becomes "555-123-4567".
-        /// Input of other lengths or with existing formatting is returned unchanged. Extension is
-        /// not included.
+        /// Inserts dashes into a number of ten digits, so "5551234567" becomes "555-123-4567".
+        /// Input of other lengths or with existing formatting is returned unchanged, and no phone
+        /// gives empty text. Extension is not included.
         /// </summary>
         public string FormattedPhoneNumber
         {
             get
             {
-                return Regex.Replace(Phone, @"(\d{3})(\d{3})(\d{4})", "$1-$2-$3");
+                return Regex.Replace(Phone ?? "", @"^(\d{3})(\d{3})(\d{4})$", "$1-$2-$3");
             }
         }
         /// <summary>
