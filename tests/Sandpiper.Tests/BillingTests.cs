@@ -189,6 +189,38 @@ namespace Sandpiper.Tests
             Assert.Contains("You have no payment due.", Screen);
         }
 
+        [Fact]
+        public void Billing_and_its_actions_offline_leave_the_billing_page_usable()
+        {
+            SignIn("riley.chen@example.com", "Tabby2025");
+            Run("tap Billing", "network off", "tap OK", "tap Generate Invoice", "tap Payment History");
+            Assert.StartsWith("== BILLING ==", Screen);
+            Run("tap menu", "tap Billing");
+            Assert.StartsWith("== BILLING ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+        }
+
+        [Fact]
+        public void A_bill_opened_offline_pays_nothing_from_the_method_on_file_it_could_not_load()
+        {
+            SignIn();
+            Run("tap Billing", "network off", "tap OK", "tap Pay My Bill", "tap Pay Another Amount");
+            Assert.StartsWith("== CONFIRM PAYMENT ==", Screen);
+            Run("network on", "type paymentAmountEntry 20", "tap Submit Payment");
+            Assert.Contains("You have no payment method on file.", Phone.OpenAlert);
+        }
+
+        [Fact]
+        public void A_payment_cut_off_by_a_lost_connection_can_be_sent_again_once_back_online()
+        {
+            SignIn();
+            Run("tap Billing", "tap Pay My Bill", "tap Pay Invoice #6003", "network off", "tap OK", "tap Submit Payment", "answer Yes");
+            Assert.StartsWith("== CONFIRM PAYMENT ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "tap Submit Payment", "answer Yes");
+            Assert.Contains(MessageRepository.SuccessfulPayment, Phone.OpenAlert);
+        }
+
         // ---- billing method ----
 
         [Fact]

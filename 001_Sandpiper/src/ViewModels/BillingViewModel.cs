@@ -5,10 +5,12 @@ using Prism.Services;
 using Sandpiper.Behaviors;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Sandpiper.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Sandpiper.Analytics;
 
@@ -188,6 +190,10 @@ namespace Sandpiper.ViewModels
                 // The raw response body is shown as the alert text.
                 await _dialogService.DisplayAlertAsync("Failure", ex.Response.Content, "OK");
 			}
+			catch (Exception ex)
+			{
+				AsyncErrorHandler.HandleException(ex);
+			}
         }
 
 		async void GenerateInvoice()
@@ -196,24 +202,28 @@ namespace Sandpiper.ViewModels
             try
             {
 				var response = await _serviceClient.GenerateInvoice();
-				// Not awaited, so MakeAPayment may pass the old TotalDueOnAccount before the
-				// refreshed invoices arrive.
-				GetOpenInvoices();
+				// Awaited, so MakeAPayment passes the TotalDueOnAccount of the refreshed invoices.
+				await GetOpenInvoices();
 			    MakeAPayment();
 			}
 			catch (Microsoft.Rest.HttpOperationException ex)
             {
                 await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
             }
+			catch (Exception ex)
+			{
+				AsyncErrorHandler.HandleException(ex);
+			}
 			Activity = false;
 		}
 
 		/// <summary>
 		/// Resets the total to zero first, so a null or empty invoice list leaves nothing due.
-		/// Unlike the other calls, service errors are not caught here.
 		/// </summary>
-		async void GetOpenInvoices()
+		async Task GetOpenInvoices()
 		{
+			try
+			{
 				TotalDueOnAccount = 0;
 
 				var response = await _serviceClient.GetOpenInvoices();
@@ -237,6 +247,15 @@ namespace Sandpiper.ViewModels
 				// Already set by the HasAmountDue setter; repeating it keeps the two flags
 				// consistent.
 				HasNoAmountDue = (TotalDueOnAccount <= 0);
+			}
+			catch (Microsoft.Rest.HttpOperationException ex)
+			{
+				await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
+			}
+			catch (Exception ex)
+			{
+				AsyncErrorHandler.HandleException(ex);
+			}
 		}
 
         async void GetBillingInformation()
@@ -245,8 +264,8 @@ namespace Sandpiper.ViewModels
             {
 			var billingInfo = await _serviceClient.GetBillingInformation();
 
-				// Without a billing type, every capability flag stays false.
-				if (!billingInfo.BillingType.HasValue)
+				// Without billing information or a billing type, every capability flag stays false.
+				if (billingInfo?.BillingType == null)
 				{
 					Activity = false;
 					return;
@@ -277,8 +296,7 @@ namespace Sandpiper.ViewModels
 				{
 					IsTPP = true;
 					CanMakeAPayment = false;
-					// Not awaited; the third-party text appears once the brand call returns, and
-					// its errors are not caught here.
+					// Not awaited; the third-party text appears once the brand call returns.
 					GetThirdPartyPaymentLanguage();
 				}
 			}
@@ -291,9 +309,20 @@ namespace Sandpiper.ViewModels
 
 		async void GetThirdPartyPaymentLanguage()
 		{
-			var brandInfo = await _serviceClient.GetBrandForAccount();
-			TppContent = $"You are currently enrolled through a third party payment processor and cannot modify your billing information here." +
-					               $"If you wish to make a payment or change your payment information, please call {brandInfo.Name} at {brandInfo.BillingPhone}.";
+			try
+			{
+				var brandInfo = await _serviceClient.GetBrandForAccount();
+				TppContent = $"You are currently enrolled through a third party payment processor and cannot modify your billing information here." +
+						               $"If you wish to make a payment or change your payment information, please call {brandInfo.Name} at {brandInfo.BillingPhone}.";
+			}
+			catch (Microsoft.Rest.HttpOperationException ex)
+			{
+				await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
+			}
+			catch (Exception ex)
+			{
+				AsyncErrorHandler.HandleException(ex);
+			}
 		}
 
 		void MakeAPayment()

@@ -10,6 +10,7 @@ using Prism.Navigation;
 using Prism.Services;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Maps;
 using Sandpiper.Analytics;
@@ -351,9 +352,10 @@ namespace Sandpiper.ViewModels
         /// </summary>
         private async void OnPaymentCommand()
         {
-            // CanUseDefault is only cleared when GetPaymentSummaries finds no summaries, so the
-            // default path would have no billing record to charge.
-            if(!CanUseDefault && UseDefaultPayment)
+            // CanUseDefault is only cleared when GetPaymentSummaries finds no summaries, and
+            // DefaultPaymentSummary stays null until it has found one, so the default path would
+            // have no billing record to charge.
+            if((!CanUseDefault || DefaultPaymentSummary == null) && UseDefaultPayment)
             {
                 await _dialogService.DisplayAlertAsync("Error", "You have no payment method on file.", "OK");
                 return;
@@ -469,8 +471,8 @@ namespace Sandpiper.ViewModels
                     }
                 }
 
-                // Activity is cleared before any result dialog, and in the catch for service
-                // errors, so it is not left on while the user reads the outcome.
+                // Activity is cleared before any result dialog, and in the catches for service
+                // and other errors, so it is not left on while the user reads the outcome.
                 Activity = false;
 
                 if (response.IsSuccess.Value)
@@ -491,6 +493,11 @@ namespace Sandpiper.ViewModels
                 Activity = false;
                 await _dialogService.DisplayAlertAsync("Error", e.Response.Content, "OK");
             }
+            catch (Exception ex)
+            {
+                Activity = false;
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
         #endregion 
 
@@ -503,12 +510,23 @@ namespace Sandpiper.ViewModels
             // Called on every navigation to this page and not awaited, so DefaultPaymentSummary
             // and CanUseDefault are filled in after OnNavigatedTo returns. A null collection or an
             // empty list both disable the default method.
-            BrarafenContractsPortalModelPaymentSummaryCollection paymentSummaryCollection = await _serviceClient.GetPaymentSummaries();
-            var paymentSummaries = paymentSummaryCollection?.PaymentSummaries;
-            if (paymentSummaries != null && paymentSummaries.Count > 0)
-                DefaultPaymentSummary = paymentSummaries[0];
-            else
-                CanUseDefault = false;
+            try
+            {
+                BrarafenContractsPortalModelPaymentSummaryCollection paymentSummaryCollection = await _serviceClient.GetPaymentSummaries();
+                var paymentSummaries = paymentSummaryCollection?.PaymentSummaries;
+                if (paymentSummaries != null && paymentSummaries.Count > 0)
+                    DefaultPaymentSummary = paymentSummaries[0];
+                else
+                    CanUseDefault = false;
+            }
+            catch (Microsoft.Rest.HttpOperationException e)
+            {
+                await _dialogService.DisplayAlertAsync("Error", e.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
         #endregion
 

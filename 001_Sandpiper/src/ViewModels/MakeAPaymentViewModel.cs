@@ -14,6 +14,7 @@ using Rg.Plugins.Popup.Extensions;
 using Sandpiper.Views.Popups;
 using System.ComponentModel;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Microsoft.Rest;
 using System.Net.Http;
 using Sandpiper.Analytics;
@@ -274,7 +275,7 @@ namespace Sandpiper.ViewModels
             // notification is raised for them.
             SetVariables();
             // Not awaited: the constructor returns while the summaries load, and Activity stays
-            // true until they arrive.
+            // true until they arrive or the load fails.
             GetPaymentSummaries();
         }
 
@@ -285,10 +286,10 @@ namespace Sandpiper.ViewModels
         private async void PayAmount()
         {
             bool invalidCharactersInName = false;
-            // The pattern uses *, so an empty name matches; a null name makes IsMatch throw
-            // ArgumentNullException.
+            // The pattern uses *, so an empty name matches; a name never typed is null and is
+            // checked as empty.
             Regex rg = new Regex(@"^[a-zA-Z0-9\s,]*$");
-            if (IsOneTimePayment && ((IsACH && !rg.IsMatch(NameOnAccount)) || (IsCreditCard && !rg.IsMatch(NameOnCard))))
+            if (IsOneTimePayment && ((IsACH && !rg.IsMatch(NameOnAccount ?? "")) || (IsCreditCard && !rg.IsMatch(NameOnCard ?? ""))))
             {
                 // The alert must be shown on the UI thread, so calls from elsewhere are marshalled
                 // there.
@@ -325,7 +326,7 @@ namespace Sandpiper.ViewModels
                         paymentDetails.BillingInformationId = -1;
                         // Uses the current culture, so "1,50" and "1.50" can parse to different
                         // values; empty or non-numeric text throws FormatException, which the
-                        // catch below does not handle.
+                        // last catch below handles.
                         paymentDetails.Amount = double.Parse(PaymentAmount);
                         if (IsACH)
                         {
@@ -382,6 +383,11 @@ namespace Sandpiper.ViewModels
                     {
                         await _dialogService.DisplayAlertAsync("Error", e.Response.Content, "OK");
                     }
+                }
+                catch (Exception ex)
+                {
+                    Activity = false;
+                    AsyncErrorHandler.HandleException(ex);
                 }
             }
         }
@@ -492,17 +498,28 @@ namespace Sandpiper.ViewModels
 
         private async void GetPaymentSummaries()
         {
-            BrarafenContractsPortalModelPaymentSummaryCollection paymentSummaryCollection = await _serviceClient.GetPaymentSummaries();
-            List<BrarafenContractsPortalModelPaymentSummary> paymentMethods = new List<BrarafenContractsPortalModelPaymentSummary>();
-           
-            // Only the first summary is offered; an empty collection throws here, and since this
-            // method is async void the exception is not caught by the caller.
-            paymentMethods.Add(paymentSummaryCollection.PaymentSummaries[0]);  
-            paymentMethods.Add(new BrarafenContractsPortalModelPaymentSummary() {
-                Description = "One-Time Payment".ToUpper(),
-                BillingInformationId = -1
-            });
-            PaymentMethods = paymentMethods;
+            try
+            {
+                BrarafenContractsPortalModelPaymentSummaryCollection paymentSummaryCollection = await _serviceClient.GetPaymentSummaries();
+                List<BrarafenContractsPortalModelPaymentSummary> paymentMethods = new List<BrarafenContractsPortalModelPaymentSummary>();
+
+                // Only the first summary is offered; with none on file only the one-time entry is.
+                if (paymentSummaryCollection.PaymentSummaries.Count > 0)
+                    paymentMethods.Add(paymentSummaryCollection.PaymentSummaries[0]);
+                paymentMethods.Add(new BrarafenContractsPortalModelPaymentSummary() {
+                    Description = "One-Time Payment".ToUpper(),
+                    BillingInformationId = -1
+                });
+                PaymentMethods = paymentMethods;
+            }
+            catch (HttpOperationException e)
+            {
+                await _dialogService.DisplayAlertAsync("Error", e.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
             Activity = false;
         }
 

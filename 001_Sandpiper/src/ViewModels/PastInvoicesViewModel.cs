@@ -107,8 +107,7 @@ namespace Sandpiper.ViewModels
             }
             Invoices = newInvoices;
             Activity = false;
-            // ActivityDone is false both before and after loading here.
-            ActivityDone = false;
+            ActivityDone = true;
         }
 
         public void OnNavigatingTo(INavigationParameters parameters)

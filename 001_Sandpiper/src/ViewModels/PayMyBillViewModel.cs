@@ -248,21 +248,29 @@ namespace Sandpiper.ViewModels
             TotalDueOnAccount = 0;
             TotalFutureDueOnAccount = 0;
 
-            // A null result leaves the flags and groups from the previous load as they were; only
-            // Activity is cleared.
-            IList<BrarafenContractsPortalModelInvoiceSummary> receivedInvoices = await _serviceClient.GetOpenInvoiceSummeries();
+            // A null result or a failed call leaves the flags and groups from the previous load as
+            // they were; only Activity is cleared.
+            IList<BrarafenContractsPortalModelInvoiceSummary> receivedInvoices = null;
+            try
+            {
+                receivedInvoices = await _serviceClient.GetOpenInvoiceSummeries();
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
 
             if (receivedInvoices != null)
             {
                 OpenInvoices.AddRange(receivedInvoices);
+                // Cleared first, so sections shown by an earlier load go when nothing is due.
+                HasCurrentInvoices = HasFutureInvoices = false;
 
                 if (OpenInvoices.Any())
                 {
                     // Due now means a due date of today or earlier; DueDate.Value throws if any
                     // invoice has no due date.
                     TotalDueOnAccount = OpenInvoices.Where(i => i.DueDate.Value <= DateTime.Now.Date).Sum(o => o.TotalRemaining);
-                    // HasCurrentInvoices is only ever set true here, never reset, so it keeps its
-                    // value across reloads.
                     if (TotalDueOnAccount > 0) HasCurrentInvoices = true;
 
                     TotalFutureDueOnAccount = OpenInvoices.Where(i => i.DueDate.Value > DateTime.Now.Date).Sum(o => o.TotalRemaining);

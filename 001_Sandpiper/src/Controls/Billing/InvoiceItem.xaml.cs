@@ -18,7 +18,11 @@ namespace Sandpiper.Controls.Billing
         public static readonly BindableProperty CommandInButtonProperty =
             BindableProperty.Create(nameof(CommandInButton), typeof(ICommand), typeof(ContentView), null, BindingMode.TwoWay, null, CommandInButtonPropertyChanged);
 
-        public ICommand CommandInButton { get; set; }
+        public ICommand CommandInButton
+        {
+            get { return (ICommand)GetValue(CommandInButtonProperty); }
+            set { SetValue(CommandInButtonProperty, value); }
+        }
 
         public BrarafenContractsPortalModelInvoiceSummary Invoice
         {
