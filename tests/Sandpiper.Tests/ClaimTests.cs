@@ -188,6 +188,54 @@ namespace Sandpiper.Tests
         }
 
         [Fact]
+        public void Quick_pay_services_added_again_replace_their_amount_in_the_total()
+        {
+            ToClaimInfo("Biscuit", "wellnessSwitch", DaysAgo(3), "Oak Street");
+            Run("tap DHLPP", "type serviceAmountEntry 45", "tap Add", "tap Rabies", "type serviceAmountEntry 15", "tap Add");
+            Run("tap DHLPP", "type serviceAmountEntry 4.5.0");
+            Assert.Contains("Reimbursement:\n$0.00", Screen);
+            Run("type serviceAmountEntry 20", "tap Add");
+            Assert.Contains("- DHLPP Vaccine/Titer | $30.00 remaining | Added: $20.00", Screen);
+            Assert.Contains("Total submitted: $35.00", Screen);
+        }
+
+        [Fact]
+        public void An_amount_claimed_that_is_not_a_number_holds_the_claim_info()
+        {
+            ToClaimInfo("Biscuit", "accidentSwitch", DaysAgo(3), "Multiple Vets");
+            Run("type Amount 12.5.0", "type storyEditor Limping on the left hind leg.", "tap Continue");
+            Assert.StartsWith("== CLAIM INFO ==", Screen);
+            Run("type Amount 12.50", "tap Continue");
+            Assert.StartsWith("== UPLOAD DOCUMENTS ==", Screen);
+        }
+
+        [Fact]
+        public void Offline_the_pets_for_a_claim_fail_to_load_and_a_tapped_pet_can_be_tapped_again()
+        {
+            SignIn();
+            Run("tap Submit a Claim", "network off", "tap OK", "tap Biscuit");
+            Assert.StartsWith("== SELECT A PET ==", Screen);
+            Run("network on", "tap Biscuit");
+            Assert.StartsWith("== SELECT CLAIM TYPE ==", Screen);
+            Run("network off", "tap OK", "back");
+            Assert.StartsWith("== SELECT A PET ==", Screen);
+            Assert.Contains("- Biscuit | Active", Screen);
+        }
+
+        [Fact]
+        public void Offline_the_vets_and_the_quick_pay_services_fail_to_load_without_a_crash()
+        {
+            SignIn();
+            Run("tap Submit a Claim", "tap Biscuit", "tap wellnessSwitch", "network off", "tap OK", "tap Continue");
+            Assert.StartsWith("== DATE AND VET ==", Screen);
+            Assert.DoesNotContain("Oak Street", Screen);
+            Run("network on", "back", "tap Continue", "type FirstOccurencePicker " + DaysAgo(3), "tap Oak Street", "network off", "tap OK", "tap Continue");
+            Assert.StartsWith("== CLAIM INFO ==", Screen);
+            Assert.DoesNotContain("- DHLPP", Screen);
+            Assert.Contains("[Continue] (disabled)", Screen);
+        }
+
+        [Fact]
         public void A_photo_over_the_size_limit_or_not_taken_is_not_added()
         {
             ToUpload("Mochi", "illnessSwitch", DaysAgo(12), "Oak Street");

@@ -8,6 +8,7 @@ using Rg.Plugins.Popup.Services;
 using Sandpiper.Analytics;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Sandpiper.Views.Popups;
 
 using System;
@@ -304,9 +305,9 @@ namespace Sandpiper.ViewModels
             if (RegularInfo)
             {
                 // Parsed with the current culture and currency style, so a symbol and group
-                // separators are accepted. Text that does not parse throws here, and nothing in
-                // this handler catches it.
-                double total = double.Parse(TotalAmount, NumberStyles.Currency);
+                // separators are accepted. Text that does not parse keeps the user on this page.
+                if (!double.TryParse(TotalAmount, NumberStyles.Currency, CultureInfo.CurrentCulture, out double total))
+                    return;
                 Claim.AmountClaimed = total;
                 Claim.StoryOfOccurence = StoryOfOccurence;
             }
@@ -371,8 +372,8 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// Replaces any existing entries that share a ServiceSubcodeId with the incoming list, then
-        /// appends the incoming items. Re-adding the same services does not duplicate them. The
-        /// replaced entries' amounts are not subtracted from BenefitTotal.
+        /// appends the incoming items. Re-adding the same services does not duplicate them, and the
+        /// replaced entries' amounts are subtracted from BenefitTotal.
         /// </summary>
         void OnQuickPayServiceAddedAsync(PopupAddQuickPayServicePage arg1, List<SelreTiaClientClaimAutomationWellnessDetails> arg2)
         {
@@ -382,6 +383,10 @@ namespace Sandpiper.ViewModels
                 if (arg2.FirstOrDefault(o => o.ServiceSubcodeId.Value == option.ServiceSubcodeId.Value) == null)
                 {
                     updatedQuickPayOptions.Add(option);
+                }
+                else
+                {
+                    BenefitTotal -= option.AmountSubmitted.Value;
                 }
             }
 
@@ -500,37 +505,45 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// This is async void, so it runs after OnNavigatedTo returns and its exceptions escape
-        /// that method's catch. Activity is only cleared when the call completes through
-        /// GroupBenefits.
+        /// that method's catch; they are caught here. Activity is cleared through GroupBenefits,
+        /// or by the catch when the options cannot be loaded.
         /// </summary>
         public async void GetQuickPayOptions(int petId, DateTime lossDate)
         {
-            var quickpayOptions = await _serviceClient.GetQuickPayOptions(petId, lossDate);
-            var options = new ObservableCollection<SelreTiaClientClaimAutomationWellnessOptions>();
-            foreach (var quickpayOption in quickpayOptions)
+            try
             {
-                //Use the total benefit with amount spent to calculate total left
-                quickpayOption.BenefitRemaining = quickpayOption.PaidAmount.HasValue ? quickpayOption.BenefitAmount.Value - quickpayOption.PaidAmount.Value : quickpayOption.BenefitAmount.Value;
-
-                // Options with less than 1 left are not offered for selection, but their used
-                // options are still listed below.
-                if (quickpayOption.BenefitRemaining < 1)
-                    quickpayOption.AbleToBeAdded = false;
-                else
+                var quickpayOptions = await _serviceClient.GetQuickPayOptions(petId, lossDate);
+                var options = new ObservableCollection<SelreTiaClientClaimAutomationWellnessOptions>();
+                foreach (var quickpayOption in quickpayOptions)
                 {
-                    quickpayOption.AbleToBeAdded = true;
-                    options.Add(quickpayOption);
+                    //Use the total benefit with amount spent to calculate total left
+                    quickpayOption.BenefitRemaining = quickpayOption.PaidAmount.HasValue ? quickpayOption.BenefitAmount.Value - quickpayOption.PaidAmount.Value : quickpayOption.BenefitAmount.Value;
+
+                    // Options with less than 1 left are not offered for selection, but their used
+                    // options are still listed below.
+                    if (quickpayOption.BenefitRemaining < 1)
+                        quickpayOption.AbleToBeAdded = false;
+                    else
+                    {
+                        quickpayOption.AbleToBeAdded = true;
+                        options.Add(quickpayOption);
+                    }
+
+                    foreach (var usedBenefit in quickpayOption.UsedOptions)
+                    {
+                        UsedBenefits.Add(usedBenefit);
+                        HasUsedBenefits = true;
+                    }
                 }
 
-                foreach (var usedBenefit in quickpayOption.UsedOptions)
-                {
-                    UsedBenefits.Add(usedBenefit);
-                    HasUsedBenefits = true;
-                }
+                Benefits = options;
+                GroupBenefits();
             }
-
-            Benefits = options;
-            GroupBenefits();
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+                Activity = false;
+            }
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using Prism.Services;
 using Sandpiper.Analytics;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 
 using Xamarin.Forms;
 
@@ -256,32 +257,39 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// Runs unawaited from OnNavigatedTo, so the list fills in later. Any exception thrown here
-        /// is not caught by the caller. Activity is cleared only on this path.
+        /// is not caught by the caller, so it is caught here. Activity is cleared either way.
         /// </summary>
         private async void GetVets()
         {
-            var result = await _serviceClient.GetVets();
-            var vets = result.Results;
-            List<BrarafenContractsPortalModelVet> vetList = new List<BrarafenContractsPortalModelVet>();
-            if (vets != null)
+            try
             {
-                foreach (var vet in vets)
+                var result = await _serviceClient.GetVets();
+                var vets = result.Results;
+                List<BrarafenContractsPortalModelVet> vetList = new List<BrarafenContractsPortalModelVet>();
+                if (vets != null)
                 {
-                    vetList.Add(vet);
+                    foreach (var vet in vets)
+                    {
+                        vetList.Add(vet);
+                    }
                 }
+
+                // Both placeholders use VetId -1, so the server cannot tell "no vet" from "multiple
+                // vets" apart except by VetName.
+                var noVet = new BrarafenContractsPortalModelVet { CompanyName = "No Vet Listed", VetId = -1 };
+                var multiVet = new BrarafenContractsPortalModelVet { CompanyName = "Multiple Vets", VetId = -1 };
+                var searchVet = new BrarafenContractsPortalModelVet { CompanyName = "Search For a Vet", VetId = -2 };
+
+                vetList.Add(noVet);
+                vetList.Add(multiVet);
+                vetList.Add(searchVet);
+
+                Vets = vetList;
             }
-
-            // Both placeholders use VetId -1, so the server cannot tell "no vet" from "multiple
-            // vets" apart except by VetName.
-            var noVet = new BrarafenContractsPortalModelVet { CompanyName = "No Vet Listed", VetId = -1 };
-            var multiVet = new BrarafenContractsPortalModelVet { CompanyName = "Multiple Vets", VetId = -1 };
-            var searchVet = new BrarafenContractsPortalModelVet { CompanyName = "Search For a Vet", VetId = -2 };
-
-            vetList.Add(noVet);
-            vetList.Add(multiVet);
-            vetList.Add(searchVet);
-
-            Vets = vetList;
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
 
             Activity = false;
         }

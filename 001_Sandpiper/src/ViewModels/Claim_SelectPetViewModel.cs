@@ -8,6 +8,8 @@ using Sandpiper.Helpers;
 using System.Linq;
 using Sandpiper.Analytics;
 using Sandpiper.Models;
+using Sandpiper.Services;
+using System;
 
 namespace Sandpiper.ViewModels
 {
@@ -55,33 +57,40 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// Declared async void, so OnNavigatedTo's try/catch does not see exceptions thrown after
-        /// the await, and a failing GetPets leaves Activity true.
+        /// the await; they are caught here, and Activity is cleared even when GetPets fails.
         /// </summary>
         private async void GetActivePets()
         {
             Activity = true;
 
-            var pets = await _serviceClient.GetPets();
-
-            activePets = new List<BrarafenContractsPortalModelPetSummary>();
-            cancelledPets = new List<BrarafenContractsPortalModelPetSummary>();
-
-            foreach (var pet in pets)
+            try
             {
-                pet.Name = GetCapitalizedCase(pet.Name);
-                // "Lapsed" pets are listed with the active ones. Every other status counts as
-                // cancelled and stays hidden until GetAllPets runs.
-                if (pet.AccountStatus == "Active" || pet.AccountStatus == "Lapsed")
+                var pets = await _serviceClient.GetPets();
+
+                activePets = new List<BrarafenContractsPortalModelPetSummary>();
+                cancelledPets = new List<BrarafenContractsPortalModelPetSummary>();
+
+                foreach (var pet in pets)
                 {
-                    activePets.Add(pet);
+                    pet.Name = GetCapitalizedCase(pet.Name);
+                    // "Lapsed" pets are listed with the active ones. Every other status counts as
+                    // cancelled and stays hidden until GetAllPets runs.
+                    if (pet.AccountStatus == "Active" || pet.AccountStatus == "Lapsed")
+                    {
+                        activePets.Add(pet);
+                    }
+                    else
+                    {
+                        cancelledPets.Add(pet);
+                    }
                 }
-                else
-                {
-                    cancelledPets.Add(pet);
-                }
+                Pets = activePets;
+                HasCancelledPets = cancelledPets.Any();
             }
-            Pets = activePets;
-            HasCancelledPets = cancelledPets.Any();
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
             Activity = false;
         }
 
@@ -146,28 +155,36 @@ namespace Sandpiper.ViewModels
             if (SelectedPet == null)
                 return;
             Activity = true;
-            var fullPetInfo = await _serviceClient.GetPet(SelectedPet.PetId.Value);
-            // The .Value calls throw if the pet has no PetId, or if its current account lacks
-            // HasWellness or MajorVersion.
-            Claim = new BrarafenContractsPortalModelNewClaim
+            try
             {
-                SelectedPetId = SelectedPet.PetId,
-                OriginId = 8,
-                PetName = SelectedPet.Name,
-                Gender = SelectedPet.Gender,
-                HasWellness = fullPetInfo.CurrentAccount.HasWellness.Value,
-                Version = fullPetInfo.CurrentAccount.MajorVersion.Value,
-                PetInfo = fullPetInfo.CurrentAccount
-            };
-            var parameters = new NavigationParameters
-            {
-                {"NewClaim", Claim}
-            };
+                var fullPetInfo = await _serviceClient.GetPet(SelectedPet.PetId.Value);
+                // The .Value calls throw if the pet has no PetId, or if its current account lacks
+                // HasWellness or MajorVersion; the catch below then keeps the user on this list.
+                Claim = new BrarafenContractsPortalModelNewClaim
+                {
+                    SelectedPetId = SelectedPet.PetId,
+                    OriginId = 8,
+                    PetName = SelectedPet.Name,
+                    Gender = SelectedPet.Gender,
+                    HasWellness = fullPetInfo.CurrentAccount.HasWellness.Value,
+                    Version = fullPetInfo.CurrentAccount.MajorVersion.Value,
+                    PetInfo = fullPetInfo.CurrentAccount
+                };
+                var parameters = new NavigationParameters
+                {
+                    {"NewClaim", Claim}
+                };
 
-            Activity = false;
-            await _navigationService.NavigateAsync("Claim_SelectClaimType", parameters);
+                Activity = false;
+                await _navigationService.NavigateAsync("Claim_SelectClaimType", parameters);
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+                Activity = false;
+            }
             // Clearing the selection lets the same pet be tapped again when the user comes back to
-            // this list.
+            // this list, or after its details could not be fetched.
             SelectedPet = null;
         }
     }

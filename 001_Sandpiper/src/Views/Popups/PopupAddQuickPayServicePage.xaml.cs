@@ -100,7 +100,8 @@ namespace Sandpiper.Views.Popups
 
         /// <summary>
         /// Sends the entered invoice amounts to subscribers under "QuickPayServiceAdded" and
-        /// closes; the amounts sent are the raw invoice figures, not the capped reimbursement.
+        /// closes; the amounts sent are the raw invoice figures, not the capped reimbursement. As
+        /// in FillLabels, an empty entry, or one that is not a number, counts as zero.
         /// </summary>
         async void OnAdd(object sender, EventArgs e)
         {
@@ -109,7 +110,7 @@ namespace Sandpiper.Views.Popups
             var wellnessDetail = new SelreTiaClientClaimAutomationWellnessDetails
             {
                 ServiceSubcodeId = Service.ServiceSubcodeId.Value,
-                AmountSubmitted = Convert.ToDouble(serviceAmountEntry.Text),
+                AmountSubmitted = double.TryParse(serviceAmountEntry.Text, out double amount1) ? amount1 : 0,
                 Quantity = 1,
                 WellnessName = Service.ServiceSubcodeName.Replace("- Quick Pay", string.Empty)
             };
@@ -121,7 +122,7 @@ namespace Sandpiper.Views.Popups
                 var wellnessDetail2 = new SelreTiaClientClaimAutomationWellnessDetails
                 {
                     ServiceSubcodeId = Service2.ServiceSubcodeId.Value,
-                    AmountSubmitted = Convert.ToDouble(serviceAmountEntry2.Text),
+                    AmountSubmitted = double.TryParse(serviceAmountEntry2.Text, out double amount2) ? amount2 : 0,
                     Quantity = 1,
                     WellnessName = Service2.ServiceSubcodeName.Replace("- Quick Pay", string.Empty)
                 };
@@ -159,7 +160,8 @@ namespace Sandpiper.Views.Popups
         }
 
         /// <summary>
-        /// Recomputes the summary from the entry texts; an empty entry counts as zero.
+        /// Recomputes the summary from the entry texts; an empty entry, or one that is not a number,
+        /// counts as zero.
         /// </summary>
         private void FillLabels()
         {
@@ -168,7 +170,7 @@ namespace Sandpiper.Views.Popups
 
             if (serviceAmountEntry.Text != "")
             {
-                service1 = Convert.ToDouble(serviceAmountEntry.Text);
+                double.TryParse(serviceAmountEntry.Text, out service1);
             }
 
             lblAmountCharged.Text = Service.ServiceSubcodeName + " invoice:";
@@ -178,7 +180,7 @@ namespace Sandpiper.Views.Popups
             {
                 if (serviceAmountEntry2.Text != "")
                 {
-                    service2 = Convert.ToDouble(serviceAmountEntry2.Text);
+                    double.TryParse(serviceAmountEntry2.Text, out service2);
                 }
 
                 lblAmountCharged2.Text = Service2.ServiceSubcodeName + " invoice:";
