@@ -222,5 +222,33 @@ namespace Sandpiper.Tests
             Assert.Contains("| Mochi | Processing | Received " + Today, Screen);
             Assert.Contains(MessageRepository.submittedClaimWithNoWellness, Phone.OpenAlert);
         }
+
+        [Fact]
+        public void Claims_that_fail_to_load_filter_or_page_offline_leave_the_page_usable_and_paging_goes_on_at_the_next_page()
+        {
+            SignIn();
+            Run("network off", "tap OK", "tap Claims");
+            Assert.StartsWith("== CLAIMS ==", Screen);
+            Assert.Equal(0, Headers);
+            Run("network on", "tap menu", "tap Claims", "network off", "tap OK", "tap More claims");
+            Assert.Equal(5, Headers);
+            Run("network on", "tap More claims");
+            Assert.Equal(10, Headers);
+            Assert.Contains("- [Claim 40008]", Screen);
+            Run("network off", "tap OK", "tap Filter by pet", "tap Mochi");
+            Assert.Equal(10, Headers);
+            Assert.DoesNotContain("Claims for Mochi", Screen);
+        }
+
+        [Fact]
+        public void The_pet_filter_works_again_after_a_claim_detail_and_no_longer_reloads_a_claims_page_that_was_left()
+        {
+            SignIn();
+            Run("tap Claims");
+            var left = (ViewModels.ClaimStatusViewModel)Phone.Ui.Invoke(() => Host.Screen.VisiblePage(Phone.MainPage).BindingContext);
+            Run("tap menu", "tap Home", "tap Claims", "tap Claim 40010", "tap Claim detail", "back", "tap Filter by pet", "tap Mochi");
+            Assert.Contains("Claims for Mochi", Screen);
+            Assert.False(left.GettingClaimsByPet);
+        }
     }
 }

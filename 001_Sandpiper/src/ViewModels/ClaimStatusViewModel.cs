@@ -400,6 +400,11 @@ namespace Sandpiper.ViewModels
                 Activity = false;
                 await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
             }
+            catch (Exception ex)
+            {
+                Activity = false;
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
 
         public DelegateCommand FilterByDateCommand => new DelegateCommand(GetClaimsAsync);
@@ -448,6 +453,11 @@ namespace Sandpiper.ViewModels
                 Activity = false;
                 await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
             }
+            catch (Exception ex)
+            {
+                Activity = false;
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
 
         /// <summary>
@@ -484,20 +494,38 @@ namespace Sandpiper.ViewModels
             if (TotalRows - Claims.Count > 0)
             {
                 // CurrentPage is raised before the call, so the request is for the page after the
-                // last one loaded.
+                // last one loaded. A failed call lowers it again, so the next tap asks for the
+                // same page.
                 CurrentPage++;
 
                 //Get a page of claims
                 BrarafenContractsPortalModelClaimsList result;
-                // GettingClaimsByPet is set by the last full load. When it is false, the
-                // unfiltered list is paged, including on first load.
-                if (GettingClaimsByPet)
+                try
                 {
-                    result = await _serviceClient.GetClaimsByPet(CurrentPage.ToString(), Rowlimit.ToString(), SelectedPet.PetId.Value);
+                    // GettingClaimsByPet is set by the last full load. When it is false, the
+                    // unfiltered list is paged, including on first load.
+                    if (GettingClaimsByPet)
+                    {
+                        result = await _serviceClient.GetClaimsByPet(CurrentPage.ToString(), Rowlimit.ToString(), SelectedPet.PetId.Value);
+                    }
+                    else
+                    {
+                        result = await _serviceClient.GetClaims(CurrentPage.ToString(), Rowlimit.ToString());
+                    }
                 }
-                else
+                catch (HttpOperationException ex)
                 {
-                    result = await _serviceClient.GetClaims(CurrentPage.ToString(), Rowlimit.ToString());
+                    CurrentPage--;
+                    Activity = false;
+                    await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
+                    return;
+                }
+                catch (Exception ex)
+                {
+                    CurrentPage--;
+                    Activity = false;
+                    AsyncErrorHandler.HandleException(ex);
+                    return;
                 }
 
                 //Add the next page of Claims to the current list of claims
@@ -564,8 +592,6 @@ namespace Sandpiper.ViewModels
             // This handler unsubscribes itself after the first message, so a later message does
             // nothing.
             MessagingCenter.Subscribe<ClaimStatus>(this, "ReturnToHomepage", (sender) => { NavigationBackButtonHandler.ReturnToHomepage(_navigationService); MessagingCenter.Unsubscribe<ClaimStatus>(this, "ReturnToHomepage"); });
-            // Messages sent from the pet filter popup arrive here.
-            MessagingCenter.Subscribe<PopupPetFilterPage, BrarafenContractsPortalModelPetSummary>(this, "PetFilterSelected", PetFilterSelectedAsync);
         }
 
         /// <summary>
@@ -584,8 +610,21 @@ namespace Sandpiper.ViewModels
         /// </summary>
         private async void SetupDataAsync()
         {
-            await GetPetsAsync();
-            await GetClaimsAsyncTask();
+            try
+            {
+                await GetPetsAsync();
+                await GetClaimsAsyncTask();
+            }
+            catch (HttpOperationException ex)
+            {
+                Activity = false;
+                await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                Activity = false;
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
         #endregion
 
@@ -632,6 +671,11 @@ namespace Sandpiper.ViewModels
             {
                 Activity = false;
                 await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                Activity = false;
+                AsyncErrorHandler.HandleException(ex);
             }
         }
         
@@ -784,12 +828,13 @@ namespace Sandpiper.ViewModels
 
         #region navigation
         /// <summary>
-        /// Both subscriptions made in the constructor are dropped when leaving the page.
+        /// Both subscriptions are dropped when leaving the page; the pet filter one is made again
+        /// in OnNavigatedTo.
         /// </summary>
         public void OnNavigatedFrom(INavigationParameters parameters)
         {
             MessagingCenter.Unsubscribe<ClaimStatus>(this, "ReturnToHomepage");
-            MessagingCenter.Unsubscribe<PopupPetFilterPage>(this, "PetFilterSelected");
+            MessagingCenter.Unsubscribe<PopupPetFilterPage, BrarafenContractsPortalModelPetSummary>(this, "PetFilterSelected");
         }
 
         /// <summary>
@@ -800,6 +845,8 @@ namespace Sandpiper.ViewModels
         {
             Title = "CLAIMS";
             GASConnect.Track_App_Page(nameof(ClaimStatus));
+            // Messages sent from the pet filter popup arrive here.
+            MessagingCenter.Subscribe<PopupPetFilterPage, BrarafenContractsPortalModelPetSummary>(this, "PetFilterSelected", PetFilterSelectedAsync);
 
             if (parameters.ContainsKey("SelectedPet"))
             {

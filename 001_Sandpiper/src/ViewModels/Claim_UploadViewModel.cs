@@ -252,9 +252,8 @@ namespace Sandpiper.ViewModels
         {
             try
             {
-                // The gallery path also requires a camera to be available. On a device without a
-                // camera, picking photos is refused as well.
-                if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsPickPhotoSupported)
+                // Only picking has to be supported; a device without a camera can still pick photos.
+                if (!CrossMedia.Current.IsPickPhotoSupported)
                 {
                     await _dialogService.DisplayAlertAsync("Error", MessageRepository.GalleryError, "OK");
                     return;
@@ -533,10 +532,10 @@ namespace Sandpiper.ViewModels
             };
 
             using (MemoryStream memoryStream = new MemoryStream())
+            using (file)
+            using (Stream imageStream = file.GetStreamWithImageRotatedForExternalStorage())
             {
-                file.GetStreamWithImageRotatedForExternalStorage().CopyTo(memoryStream);
-
-                file.Dispose();
+                imageStream.CopyTo(memoryStream);
 
                 image.ImageData = memoryStream.ToArray();
             }

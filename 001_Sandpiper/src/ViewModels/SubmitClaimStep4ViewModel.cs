@@ -290,10 +290,10 @@ namespace Sandpiper.ViewModels
             // Is the treatment in the same policy period as the treatment dates already added?
             if (TreatmentDates.Any())
             {
-                // When dates already exist, the new date has to fall inside the same policy period
-                // that was just found. Otherwise the claim would span two periods.
-                if (Date.Value.Date >= PolicyPeriod.EffectiveDate &&
-                    Date.Value.Date <= PolicyPeriod.ExpirationDate)
+                // When dates already exist, they all have to fall inside the policy period just
+                // found for the new date. Otherwise the claim would span two periods.
+                if (TreatmentDates.All(t => t.Date.Value.Date >= PolicyPeriod.EffectiveDate &&
+                    t.Date.Value.Date <= PolicyPeriod.ExpirationDate))
                 {
                     AddTreatmentDate();
                 }
@@ -579,10 +579,17 @@ namespace Sandpiper.ViewModels
         /// </summary>
         private async void GetState()
         {
-            var account = await _serviceClient.GetContact();
-            // The state comes from the first address on the contact. It is used to validate
-            // treatment options that depend on state approvals.
-            State = account.Address[0].State;
+            try
+            {
+                var account = await _serviceClient.GetContact();
+                // The state comes from the first address on the contact. It is used to validate
+                // treatment options that depend on state approvals.
+                State = account.Address[0].State;
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
 
         /// <summary>
@@ -591,9 +598,20 @@ namespace Sandpiper.ViewModels
         private async void GetPets()
         {
             Activity = true;
-            var pets = await _serviceClient.GetPets();
+            try
+            {
+                var pets = await _serviceClient.GetPets();
 
-            Pets = pets.ToList();
+                Pets = pets.ToList();
+            }
+            catch (HttpOperationException httpEx)
+            {
+                await _dialogService.DisplayAlertAsync("Error", httpEx.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
             Activity = false;
         }
 
@@ -680,8 +698,19 @@ namespace Sandpiper.ViewModels
 
         private async void GetCompletePetSummary(int petId)
         {
-            BrarafenContractsPortalModelPetSummary fullPetSummary = await _serviceClient.GetPet(petId);
-            SelectedPet = fullPetSummary;
+            try
+            {
+                BrarafenContractsPortalModelPetSummary fullPetSummary = await _serviceClient.GetPet(petId);
+                SelectedPet = fullPetSummary;
+            }
+            catch (HttpOperationException httpEx)
+            {
+                await _dialogService.DisplayAlertAsync("Error", httpEx.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
         public void OnNavigatingTo(INavigationParameters parameters)
         {

@@ -89,8 +89,6 @@ namespace Sandpiper.Views
             SKRect rect = new SKRect(x, y, x + scale * origBitmap.Width,
                                            y + scale * origBitmap.Height);
 
-            SKBitmap scaledBitmap = new SKBitmap((int)rect.Width, (int)rect.Height);
-
             canvas.DrawBitmap(origBitmap, rect, hqScaling);
 
 
