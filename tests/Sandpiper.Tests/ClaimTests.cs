@@ -238,6 +238,8 @@ namespace Sandpiper.Tests
             Run("network off", "tap OK", "tap Filter by pet", "tap Mochi");
             Assert.Equal(10, Headers);
             Assert.DoesNotContain("Claims for Mochi", Screen);
+            Run("network on", "tap More claims");
+            Assert.Equal(13, Headers);
         }
 
         [Fact]

@@ -359,8 +359,8 @@ namespace Sandpiper.ViewModels
             try
             {
                 Activity = true;
+                var result = await _serviceClient.GetClaimsByPet("1", Rowlimit.ToString(), SelectedPet.PetId.Value);
                 CurrentPage = 1;
-                var result = await _serviceClient.GetClaimsByPet(CurrentPage.ToString(), Rowlimit.ToString(), SelectedPet.PetId.Value);
                 // On an empty page, Claims and ClaimSummaries keep their previous contents. The
                 // flags switch the view to the no-claims message, and Activity is cleared here
                 // because GroupClaims is not reached.
@@ -417,8 +417,8 @@ namespace Sandpiper.ViewModels
             try
             {
                 Activity = true;
+                var result = await _serviceClient.GetClaims("1", Rowlimit.ToString());
                 CurrentPage = 1;
-                var result = await _serviceClient.GetClaims(CurrentPage.ToString(), Rowlimit.ToString());
                 if (result.Results.Count == 0)
                 {
                     NoClaimsFound = true;
@@ -638,8 +638,8 @@ namespace Sandpiper.ViewModels
             try
             {
                 Activity = true;
+                var result = await _serviceClient.GetClaimsByPet("1", Rowlimit.ToString(), SelectedPet.PetId.Value);
                 CurrentPage = 1;
-                var result = await _serviceClient.GetClaimsByPet(CurrentPage.ToString(), Rowlimit.ToString(), SelectedPet.PetId.Value);
                 if (result.Results.Count == 0)
                 {
                     NoClaimsFound = true;
@@ -688,8 +688,8 @@ namespace Sandpiper.ViewModels
             try
             {
                 Activity = true;
+                var result = await _serviceClient.GetClaims("1", Rowlimit.ToString());
                 CurrentPage = 1;
-                var result = await _serviceClient.GetClaims(CurrentPage.ToString(), Rowlimit.ToString());
                 if (result.Results.Count == 0)
                 {
                     NoClaimsFound = true;
