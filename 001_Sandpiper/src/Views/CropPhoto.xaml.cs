@@ -89,6 +89,8 @@ namespace Sandpiper.Views
             SKRect rect = new SKRect(x, y, x + scale * origBitmap.Width,
                                            y + scale * origBitmap.Height);
 
+            using SKBitmap scaledBitmap = new SKBitmap((int)rect.Width, (int)rect.Height);
+
             canvas.DrawBitmap(origBitmap, rect, hqScaling);
 
 
