@@ -123,6 +123,21 @@ namespace Sandpiper.Tests
         }
 
         [Fact]
+        public void Without_a_connection_submit_a_claim_stays_on_the_pet_and_pets_and_home_open_without_their_data()
+        {
+            SignIn();
+            Run("tap Pet & Policy Info", "tap Biscuit", "network off", "tap Ok", "tap Submit a claim");
+            Assert.StartsWith("== PET & POLICY INFO ==", Screen);
+            Run("tap Policy details", "tap Submit a claim");
+            Assert.StartsWith("== Biscuit ==", Screen);
+            Run("tap menu", "tap Pet & Policy Info");
+            Assert.Equal("== PET & POLICY INFO ==\n[Menu]\n[Add a pet]", Screen);
+            Run("tap menu", "tap Home");
+            Assert.StartsWith("== WELCOME ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+        }
+
+        [Fact]
         public void Add_a_pet_shows_customer_service_and_opens_the_phone_and_member_center()
         {
             SignIn();

@@ -117,6 +117,39 @@ namespace Sandpiper.Tests
         }
 
         [Fact]
+        public void Fingerprint_sign_in_after_a_login_stored_without_the_password_uses_the_typed_password()
+        {
+            SignIn();
+            Run("tap Settings", "tap Enable Touch ID", "type Password Sandpiper1!", "tap Verify", "tap menu", "tap Log Out",
+                "type Password Sandpiper1!", "tap Log In");
+            Assert.StartsWith("== WELCOME ==", Screen);
+            Restart();
+            Run("finger fail", "type Password Sandpiper1!", "tap Sign In with Fingerprint", "finger ok");
+            Assert.StartsWith("== WELCOME ==", Screen);
+        }
+
+        [Fact]
+        public void Verifying_the_password_without_a_connection_shows_the_network_error_and_keeps_the_popup()
+        {
+            SignIn();
+            Run("tap Settings", "network off", "tap Ok", "tap Enable Touch ID", "type Password Sandpiper1!", "tap Verify");
+            Assert.Contains(MessageRepository.NetworkError, Phone.OpenAlert);
+            Run("answer OK");
+            Assert.Contains("-- popup PopupPasswordConfirmationPage --", Screen);
+            Assert.DoesNotContain("The password is incorrect", Screen);
+        }
+
+        [Fact]
+        public void Forgot_password_without_a_connection_shows_no_answer_and_answers_once_it_is_back()
+        {
+            Run("network off", "tap Ok", "tap Forgot Password?", "type Email jane.doe@example.com", "tap Retrieve Password");
+            Assert.Contains("-- popup PopupForgotPasswordPage --", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "tap Retrieve Password");
+            Assert.Contains("Please check your email", Screen);
+        }
+
+        [Fact]
         public void Home_offers_fingerprint_sign_in_once_while_it_is_off()
         {
             Run("type Email jane.doe@example.com", "type Password Sandpiper1!", "tap Log In");

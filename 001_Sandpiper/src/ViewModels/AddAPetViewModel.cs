@@ -3,6 +3,7 @@ using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Navigation;
 using Sandpiper.Service;
+using Sandpiper.Services;
 using Xamarin.Forms;
 using Sandpiper.Analytics;
 
@@ -77,23 +78,30 @@ namespace Sandpiper.ViewModels
 		}
 
 		/// <summary>
-		/// Fire-and-forget async void: exceptions from the brand call are not caught here, and
-		/// IsBusy stays true if it fails.
+		/// Fire-and-forget async void: a failed brand call is handled here, leaving the details
+		/// empty, and IsBusy is cleared either way.
 		/// </summary>
 		async void GetContactUsDetails()
 		{
 			IsBusy = true;
 
-			var brandAbbr = Application.Current.Resources["BrandAbbr"].ToString();
-			var brand = await _serviceClient.GetBrandInformation(brandAbbr);
+			try
+			{
+				var brandAbbr = Application.Current.Resources["BrandAbbr"].ToString();
+				var brand = await _serviceClient.GetBrandInformation(brandAbbr);
 
-			// The hours are fixed text; Saturday and Sunday are set empty rather than taken from
-			// the brand.
-			WeekdayHours = "Monday to Friday, 8:00am – 8:00pm EST";
-			SaturdayHours = "";
-			SundayHours = "";
+				// The hours are fixed text; Saturday and Sunday are set empty rather than taken from
+				// the brand.
+				WeekdayHours = "Monday to Friday, 8:00am – 8:00pm EST";
+				SaturdayHours = "";
+				SundayHours = "";
 
-			CustomerServiceNumber = brand.CustomerServicePhone;
+				CustomerServiceNumber = brand.CustomerServicePhone;
+			}
+			catch (Exception ex)
+			{
+				AsyncErrorHandler.HandleException(ex);
+			}
 
 			IsBusy = false;
 		}

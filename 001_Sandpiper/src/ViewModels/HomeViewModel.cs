@@ -126,9 +126,9 @@ namespace Sandpiper.ViewModels
         async void GetAccountData()
         {
             BrarafenContractsPortalModelAccount account = await _serviceClient.GetAccountInfo();
-            // Reading .Value assumes the service always returns the eligibility flag; a missing
-            // value throws inside this async void method.
-            WhiskerDocsEligibility = account.EligibleForWhiskerDocs.Value;
+            // A missing account (the call failed) or a missing eligibility flag counts as not
+            // eligible.
+            WhiskerDocsEligibility = account?.EligibleForWhiskerDocs ?? false;
 
         }
 
@@ -151,9 +151,9 @@ namespace Sandpiper.ViewModels
                         invoice.Remaining = invoice.TotalDue.Value - invoice.TotalPaid.Value;
                         openInvoices.Add(invoice);
                     }
-                    // With no open invoices AmountDue is left at its previous value rather than
-                    // reset to zero, so HasPaymentBalance below reflects that earlier total.
-                    if (openInvoices.Any()) AmountDue = openInvoices.Sum(o => o.Remaining);
+                    // With no open invoices AmountDue is reset to zero, so HasPaymentBalance below
+                    // clears once everything is paid.
+                    AmountDue = openInvoices.Sum(o => o.Remaining);
 
                     HasPaymentBalance = AmountDue > 0 ? true : false;
                 }

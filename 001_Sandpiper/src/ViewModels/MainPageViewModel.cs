@@ -169,10 +169,9 @@ namespace Sandpiper.ViewModels
                     if (!string.IsNullOrEmpty(creds.Username))
                         UserName = creds.Username;
 
-                    // Assumes the stored properties contain a Password entry; credentials saved
-                    // without one do not fill in the password.
-                    if (!string.IsNullOrEmpty(creds.Properties["Password"]))
-                        Password = creds.Properties["Password"];
+                    // Credentials saved without a Password entry do not fill in the password.
+                    if (creds.Properties.TryGetValue("Password", out var password) && !string.IsNullOrEmpty(password))
+                        Password = password;
 
                     // Login is called even if the stored username or password was empty, in which
                     // case the values already on screen are used.

@@ -145,7 +145,17 @@ namespace Sandpiper.ViewModels
 		{
 		    // PetId.Value throws if the summary has no pet id; the full pet record is fetched
 		    // first because the claim needs HasWellness and MajorVersion from the current account.
-		    var fullPetInfo = await _serviceClient.GetPet(PetSummary.PetId.Value);
+		    // A failed fetch stays on this page.
+		    BrarafenContractsPortalModelPetSummary fullPetInfo;
+		    try
+		    {
+		        fullPetInfo = await _serviceClient.GetPet(PetSummary.PetId.Value);
+		    }
+		    catch (Exception ex)
+		    {
+		        AsyncErrorHandler.HandleException(ex);
+		        return;
+		    }
 
 			var navigationParams = new NavigationParameters
 			{

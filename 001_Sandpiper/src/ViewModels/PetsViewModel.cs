@@ -53,13 +53,6 @@ namespace Sandpiper.ViewModels
             // still be null while the pet list is showing.
             GetPets();
             GetAccountAsync();
-            // Handles only the first message and then unsubscribes itself. OnNavigatedFrom removes
-            // it too, and it is not subscribed again in OnNavigatedTo.
-            MessagingCenter.Subscribe<Pets>(this, "ReturnToHomepage", (sender) =>
-            {
-                NavigationBackButtonHandler.ReturnToHomepage(_navigationService);
-                MessagingCenter.Unsubscribe<Pets>(this, "ReturnToHomepage");
-            });
         }
 
         #region method to navigate to the pets detail page
@@ -133,8 +126,17 @@ namespace Sandpiper.ViewModels
         {
             NavigationParameters param1 = new NavigationParameters();
             // The full pet record is fetched because HasWellness and MajorVersion come from
-            // CurrentAccount. Either .Value throws when null.
-            var fullPetInfo = await _serviceClient.GetPet(petItem.PetId);
+            // CurrentAccount. Either .Value throws when null. A failed fetch stays on this page.
+            BrarafenContractsPortalModelPetSummary fullPetInfo;
+            try
+            {
+                fullPetInfo = await _serviceClient.GetPet(petItem.PetId);
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+                return;
+            }
             param1.Add("NewClaim", new BrarafenContractsPortalModelNewClaim
             {
                 SelectedPetId = petItem.PetId,
@@ -314,13 +316,23 @@ namespace Sandpiper.ViewModels
         }
 
         /// <summary>
-        /// async void called from the constructor, so an exception from the service call is not
-        /// observed by the caller, and Activity stays true if one occurs.
+        /// async void called from the constructor, so a failed service call is handled here: it
+        /// clears Activity and leaves the list empty.
         /// </summary>
         private async void GetPets()
         {
             Activity = true;
-            ObservableCollection<BrarafenContractsPortalModelCurrentPetSummary> petList = await GetCompletePets();
+            ObservableCollection<BrarafenContractsPortalModelCurrentPetSummary> petList;
+            try
+            {
+                petList = await GetCompletePets();
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+                Activity = false;
+                return;
+            }
 
             // HasNoPets is only ever set to true here and never reset. PetDataItems and
             // PetSummaries stay null in this case.
@@ -521,8 +533,8 @@ namespace Sandpiper.ViewModels
 
         public void OnNavigatedFrom(INavigationParameters parameters)
         {
-            // Balances the subscriptions made in the constructor and in OnNavigatedTo, so a view
-            // model that has been left no longer reacts to these messages.
+            // Balances the subscriptions made in OnNavigatedTo, so a view model that has been left
+            // no longer reacts to these messages.
             MessagingCenter.Unsubscribe<Pets>(this, "ReturnToHomepage");
             MessagingCenter.Unsubscribe<PopupFileDownload, string>(this, "File Downloaded Successfully");
             MessagingCenter.Unsubscribe<PopupFileDownload>(this, "File Download Failed");
@@ -532,6 +544,13 @@ namespace Sandpiper.ViewModels
         {
             GASConnect.Track_App_Page("Pets");
             Title = "Pet & Policy Info".ToUpper();
+            // Handles only the first message and then unsubscribes itself. OnNavigatedFrom removes
+            // it too, so it is subscribed again each time the page is navigated to.
+            MessagingCenter.Subscribe<Pets>(this, "ReturnToHomepage", (sender) =>
+            {
+                NavigationBackButtonHandler.ReturnToHomepage(_navigationService);
+                MessagingCenter.Unsubscribe<Pets>(this, "ReturnToHomepage");
+            });
             if (Device.RuntimePlatform != Device.iOS)
             {
                 // Popup download results are only subscribed for on non-iOS platforms; on iOS the

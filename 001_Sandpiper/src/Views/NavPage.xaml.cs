@@ -7,7 +7,9 @@ namespace Sandpiper.Views
     {
         public NavPage() : base()
         {
-            // Hides the back arrow so users cannot step back through pushed pages.
+            // Sets the flag on the navigation page itself, while the back arrow is read from each
+            // pushed page, so pushed pages keep their back arrow (the only way back on iOS, e.g.
+            // from Contact Us or Register on the sign-in page).
             NavigationPage.SetHasBackButton(this, false);
             InitializeComponent();
         }

@@ -5,6 +5,7 @@ using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using System;
 using System.Linq;
 using Xamarin.Forms;
@@ -49,6 +50,12 @@ namespace Sandpiper.Views.Popups
                 forgotPasswordFailureErrorMessage.IsVisible = true;
                 // The failure label shows the raw response body returned by the service.
                 forgotPasswordFailureErrorMessage.Text = ex.Response.Content;
+            }
+            catch (Exception ex)
+            {
+                // Any other failure, e.g. no connection, only stops the indicator.
+                activityIndicator.IsRunning = false;
+                AsyncErrorHandler.HandleException(ex);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Sandpiper.Views.Popups
             activityIndicator.IsRunning = true;
             var authResponse = await _serviceClient.Authorize(authRequest);
 
-            if (authResponse.Authorized is true)
+            if (authResponse?.Authorized is true)
             {
                 // Save the account in Keychain/Keystore
                 _authHandler.DeleteCredentials();
@@ -100,6 +100,12 @@ namespace Sandpiper.Views.Popups
                     await PopupNavigation.Instance.PopAsync();
                     await PopupNavigation.Instance.PushAsync(page,false);
                 }
+            }
+            else if (authResponse == null)
+            {
+                // No response means the call failed (network or server error), not a wrong
+                // password.
+                await _dialogService.DisplayAlertAsync("Error", MessageRepository.NetworkError, "OK");
             }
             else
             {
