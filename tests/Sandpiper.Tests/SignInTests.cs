@@ -190,5 +190,13 @@ namespace Sandpiper.Tests
             Run("answer cancel", "back", "answer Log off");
             Assert.StartsWith("== Bramblecrest Companion Cover ==", Screen);
         }
+
+        [Fact]
+        public void The_back_button_on_home_still_asks_before_logging_off_after_a_page_opened_from_home()
+        {
+            SignIn();
+            Run("tap Contact Us", "back", "back");
+            Assert.Contains("You are about to log off.", Phone.OpenAlert);
+        }
     }
 }

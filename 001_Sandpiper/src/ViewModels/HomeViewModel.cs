@@ -47,14 +47,6 @@ namespace Sandpiper.ViewModels
                 _serviceClient = serviceClient;
                 _navigationService = navigationService;
                 _dialogService = dialogService;
-
-                // The handler unsubscribes itself only when LogOut reports success, so a cancelled
-                // or failed logout keeps listening for the next "Logout" message from the Home
-                // page.
-                MessagingCenter.Subscribe<Home>(this, "Logout", async sender => {
-                    var _result = await NavigationBackButtonHandler.LogOut(_navigationService, _dialogService);
-                    if (_result) MessagingCenter.Unsubscribe<Home>(this, "Logout");
-                });
             }
             catch { }
 
@@ -181,8 +173,8 @@ namespace Sandpiper.ViewModels
         #region ViewLifecycle
         public void OnNavigatedFrom(INavigationParameters parameters)
         {
-            // Leaving the page drops the logout subscription made in the constructor, so a later
-            // "Logout" from Home is not handled by this instance.
+            // Leaving the page drops the logout subscription made in OnNavigatedTo, so a
+            // "Logout" from Home is not handled by this instance until it is navigated to again.
             MessagingCenter.Unsubscribe<Home>(this, "Logout");
         }
 
@@ -191,6 +183,13 @@ namespace Sandpiper.ViewModels
 
 
             Title = "WELCOME";
+            // The handler unsubscribes itself only when LogOut reports success, so a cancelled
+            // or failed logout keeps listening for the next "Logout" message from the Home
+            // page.
+            MessagingCenter.Subscribe<Home>(this, "Logout", async sender => {
+                var _result = await NavigationBackButtonHandler.LogOut(_navigationService, _dialogService);
+                if (_result) MessagingCenter.Unsubscribe<Home>(this, "Logout");
+            });
             // These async void calls start without being awaited, so account, billing and
             // fingerprint work run concurrently and finish in any order.
             GetAccountData();
