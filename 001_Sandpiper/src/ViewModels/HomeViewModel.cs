@@ -47,14 +47,6 @@ namespace Sandpiper.ViewModels
                 _serviceClient = serviceClient;
                 _navigationService = navigationService;
                 _dialogService = dialogService;
-
-                // The handler unsubscribes itself only when LogOut reports success, so a cancelled
-                // or failed logout keeps listening for the next "Logout" message from the Home
-                // page.
-                MessagingCenter.Subscribe<Home>(this, "Logout", async sender => {
-                    var _result = await NavigationBackButtonHandler.LogOut(_navigationService, _dialogService);
-                    if (_result) MessagingCenter.Unsubscribe<Home>(this, "Logout");
-                });
             }
             catch { }
 
@@ -126,9 +118,9 @@ namespace Sandpiper.ViewModels
         async void GetAccountData()
         {
             BrarafenContractsPortalModelAccount account = await _serviceClient.GetAccountInfo();
-            // Reading .Value assumes the service always returns the eligibility flag; a missing
-            // value throws inside this async void method.
-            WhiskerDocsEligibility = account.EligibleForWhiskerDocs.Value;
+            // A missing account (the call failed) or a missing eligibility flag counts as not
+            // eligible.
+            WhiskerDocsEligibility = account?.EligibleForWhiskerDocs ?? false;
 
         }
 
@@ -151,9 +143,9 @@ namespace Sandpiper.ViewModels
                         invoice.Remaining = invoice.TotalDue.Value - invoice.TotalPaid.Value;
                         openInvoices.Add(invoice);
                     }
-                    // With no open invoices AmountDue is left at its previous value rather than
-                    // reset to zero, so HasPaymentBalance below reflects that earlier total.
-                    if (openInvoices.Any()) AmountDue = openInvoices.Sum(o => o.Remaining);
+                    // With no open invoices AmountDue is reset to zero, so HasPaymentBalance below
+                    // clears once everything is paid.
+                    AmountDue = openInvoices.Sum(o => o.Remaining);
 
                     HasPaymentBalance = AmountDue > 0 ? true : false;
                 }
@@ -181,8 +173,8 @@ namespace Sandpiper.ViewModels
         #region ViewLifecycle
         public void OnNavigatedFrom(INavigationParameters parameters)
         {
-            // Leaving the page drops the logout subscription made in the constructor, so a later
-            // "Logout" from Home is not handled by this instance.
+            // Leaving the page drops the logout subscription made in OnNavigatedTo, so a
+            // "Logout" from Home is not handled by this instance until it is navigated to again.
             MessagingCenter.Unsubscribe<Home>(this, "Logout");
         }
 
@@ -191,6 +183,13 @@ namespace Sandpiper.ViewModels
 
 
             Title = "WELCOME";
+            // The handler unsubscribes itself only when LogOut reports success, so a cancelled
+            // or failed logout keeps listening for the next "Logout" message from the Home
+            // page.
+            MessagingCenter.Subscribe<Home>(this, "Logout", async sender => {
+                var _result = await NavigationBackButtonHandler.LogOut(_navigationService, _dialogService);
+                if (_result) MessagingCenter.Unsubscribe<Home>(this, "Logout");
+            });
             // These async void calls start without being awaited, so account, billing and
             // fingerprint work run concurrently and finish in any order.
             GetAccountData();
