@@ -79,11 +79,12 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// Sets the menu's WelcomeMessage from the account; called when the menu is navigated to.
+        /// Without the account (no connection) the greeting has no name.
         /// </summary>
         private async void GetAccountData()
         {
             Service.Models.BrarafenContractsPortalModelAccount account = await _serviceClient.GetAccountInfo();
-            WelcomeMessage = "Hello " + account.FirstName;
+            WelcomeMessage = "Hello " + account?.FirstName;
         }
 
         /// <summary>
