@@ -78,7 +78,7 @@ namespace Sandpiper
                 AskForCrashDetails();
             }
             // Registered after the startup prompt, so later unhandled exceptions also show the
-            // crash-details popup.
+            // crash-details popup; when one ends the app, the next start asks instead.
             AppDomain.CurrentDomain.UnhandledException += GlobalExceptionHandler;
 
         }
@@ -163,20 +163,24 @@ namespace Sandpiper
 
         /// <summary>
         /// Shows the same popup as AskForCrashDetails, and reports its own failures the same way.
+        /// The exception may be raised on any thread, so the popup is shown on the main thread.
         /// </summary>
-        public async void GlobalExceptionHandler(object sender, UnhandledExceptionEventArgs args)
+        public void GlobalExceptionHandler(object sender, UnhandledExceptionEventArgs args)
         {
             var _serviceClient = Container.Resolve<IPortalServiceClient>();
             var _dialogService = Container.Resolve<IPageDialogService>();
-            try
+            Device.BeginInvokeOnMainThread(async () =>
             {
-                PopupAppCrashDetails page = new PopupAppCrashDetails(_serviceClient, _dialogService);
-                await PopupNavigation.Instance.PushAsync(page, false);
-            }
-            catch (Exception ex)
-            {
-                Crashes.TrackError(ex);
-            }
+                try
+                {
+                    PopupAppCrashDetails page = new PopupAppCrashDetails(_serviceClient, _dialogService);
+                    await PopupNavigation.Instance.PushAsync(page, false);
+                }
+                catch (Exception ex)
+                {
+                    Crashes.TrackError(ex);
+                }
+            });
         }
     }
 }

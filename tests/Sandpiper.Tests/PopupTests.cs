@@ -39,6 +39,14 @@ namespace Sandpiper.Tests
         }
 
         [Fact]
+        public void An_acknowledged_notice_closes_no_other_popup_when_the_connection_comes_back()
+        {
+            Run("network off", "tap OK", "network on", "tap Forgot Password?", "network off", "network on");
+            Assert.DoesNotContain(ConnectionLost, Screen);
+            Assert.Contains("-- popup PopupForgotPasswordPage --", Screen);
+        }
+
+        [Fact]
         public void After_a_crash_the_next_start_asks_and_sends_the_report_with_the_user_s_words()
         {
             File.WriteAllText(Path.Combine(Phone.DeviceFolder, "last-crash.txt"), "System.NullReferenceException: in the last run");
@@ -47,7 +55,7 @@ namespace Sandpiper.Tests
             Run("type What happened? Tapped Home while offline", "tap Send");
             Assert.DoesNotContain("-- popup", Screen);
             Assert.Contains("\"Kind\":\"crash\",\"Exception\":\"System.NullReferenceException: in the last run\"", Reports);
-            Assert.Contains("Tapped Home while offline", Reports);
+            Assert.Contains("\"Text\":\"Tapped Home while offline\"", Reports);
         }
 
         [Fact]

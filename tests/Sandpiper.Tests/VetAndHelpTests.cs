@@ -32,6 +32,19 @@ namespace Sandpiper.Tests
             Run("back");
             Assert.StartsWith("== VET FINDER ==", Screen);
             Assert.Equal(3, MapOnScreen.Pins.Count);
+            Run("tap Search by Zip Code", "back");
+            Assert.Equal(3, MapOnScreen.Pins.Count);
+        }
+
+        [Fact]
+        public void A_zip_search_while_offline_leaves_vet_finder_ready_to_search_again()
+        {
+            SignIn();
+            Run("tap menu", "tap Vet Finder", "type zipcodeEntry 27601", "network off", "tap OK", "tap Search by Zip Code");
+            Assert.StartsWith("== VET FINDER ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "tap Search by Zip Code");
+            Assert.Contains("- [Oak Street Animal Hospital]", Screen);
         }
 
         [Fact]
@@ -75,7 +88,7 @@ namespace Sandpiper.Tests
             Run("back", "tap Five Points Pet Care");
             Assert.Contains("-- popup PopupVetSelectionPage --", Screen);
             Assert.Contains("open tel:9195550121", Phone.Run("tap Call"));
-            Assert.Contains(Phone.Run("tap Get Directions"), line => line.StartsWith("open http://maps.apple.com/maps?q=2000 Glenwood Ave"));
+            Assert.Contains("open http://maps.apple.com/maps?q=2000 Glenwood Ave  Raleigh%2C NC 27605", Phone.Run("tap Get Directions"));
             Run("tap Add to Favorites");
             Assert.DoesNotContain("-- popup", Screen);
             Run("tap Search by Zip Code");
@@ -102,7 +115,9 @@ namespace Sandpiper.Tests
             Run("tap Capital Veterinary Clinic");
             Assert.Equal(new[] { "== Capital Veterinary Clinic ==", "[Menu]", "Capital Veterinary Clinic", "800 Capital Blvd", "Raleigh,", "NC", "27603", "9195550111", "[Call]", "[Get Directions]", "[Add to Favorites]" }, Phone.Show());
             Assert.Contains("open tel:9195550111", Phone.Run("tap Call"));
-            Assert.Contains(Phone.Run("tap Get Directions"), line => line.StartsWith("open http://maps.apple.com/maps?q=800 Capital Blvd Suite 2 Raleigh, NC"));
+            Assert.Contains("open http://maps.apple.com/maps?q=800 Capital Blvd Suite 2 Raleigh%2C NC 27603", Phone.Run("tap Get Directions"));
+            Phone.Ui.Invoke(() => ((VetDetailViewModel)Visible.BindingContext).SelectedVet.Street2 = "Unit #2 & 3");
+            Assert.Contains("open http://maps.apple.com/maps?q=800 Capital Blvd Unit %232 %26 3 Raleigh%2C NC 27603", Phone.Run("tap Get Directions"));
             Run("tap Add to Favorites");
             Assert.Contains("This vet is one of your favorites.", Screen);
             Assert.DoesNotContain("[Add to Favorites]", Screen);
@@ -165,6 +180,20 @@ namespace Sandpiper.Tests
             Assert.Contains("service@aphi.example.com", Screen);
             Assert.Contains("open tel:8005550100", Phone.Run("tap Call"));
             Assert.Contains("open mailto:service@aphi.example.com?subject=Account Number:100234", Phone.Run("tap Send Email"));
+        }
+
+        [Fact]
+        public void Help_topics_opened_offline_show_their_page()
+        {
+            SignIn();
+            Run("tap menu", "tap Help Topics", "network off", "tap OK", "tap General Questions");
+            Assert.StartsWith("== GENERAL QUESTIONS ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "back", "network off", "tap OK", "tap Poison Emergencies");
+            Assert.StartsWith("== POISON EMERGENCIES ==", Screen);
+            Run("network on", "back", "network off", "tap OK", "tap Change Your Coverage", "tap Contact Us");
+            Assert.StartsWith("== CONTACT US ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
         }
 
         [Fact]

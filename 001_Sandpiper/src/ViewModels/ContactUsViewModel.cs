@@ -4,6 +4,7 @@ using Prism.Mvvm;
 using Prism.Navigation;
 using Sandpiper.Analytics;
 using Sandpiper.Service;
+using Sandpiper.Services;
 using Xamarin.Forms;
 
 namespace Sandpiper.ViewModels
@@ -185,25 +186,32 @@ namespace Sandpiper.ViewModels
         }
 
         /// <summary>
-        /// IsBusy is only reset on success; if the brand lookup throws, it stays true and the
-        /// properties keep their old values.
+        /// If the brand lookup throws, the failure goes to AsyncErrorHandler and the properties
+        /// keep their old values; IsBusy is reset either way.
         /// </summary>
         async void GetContactUsDetails()
         {
             IsBusy = true;
-            // Throws if the "BrandAbbr" resource key is missing from the application resources.
-            var brandAbbr = Application.Current.Resources["BrandAbbr"].ToString();
-            var brand = await _serviceClient.GetBrandInformation(brandAbbr);
+            try
+            {
+                // Throws if the "BrandAbbr" resource key is missing from the application resources.
+                var brandAbbr = Application.Current.Resources["BrandAbbr"].ToString();
+                var brand = await _serviceClient.GetBrandInformation(brandAbbr);
 
-            WeekdayHours = brand.WeekDayHours;
-            // The day prefix is added here while weekday hours are shown as returned, so the view
-            // must not add its own labels.
-            SaturdayHours = "Saturday: " + brand.SaturdayHours;
-            SundayHours = "Sunday: " + brand.SundayHours;
-            CustomerServiceNumber = brand.CustomerServicePhone;
-            ClaimsFaxNumber = brand.ClaimsFax;
-            CustomerServiceFaxNumber = brand.CustomerServiceFax;
-            CustomerServiceEmail = brand.CustomerServiceEmail;
+                WeekdayHours = brand.WeekDayHours;
+                // The day prefix is added here while weekday hours are shown as returned, so the view
+                // must not add its own labels.
+                SaturdayHours = "Saturday: " + brand.SaturdayHours;
+                SundayHours = "Sunday: " + brand.SundayHours;
+                CustomerServiceNumber = brand.CustomerServicePhone;
+                ClaimsFaxNumber = brand.ClaimsFax;
+                CustomerServiceFaxNumber = brand.CustomerServiceFax;
+                CustomerServiceEmail = brand.CustomerServiceEmail;
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
             IsBusy = false;
         }
 

@@ -4,6 +4,7 @@ using Prism.Mvvm;
 using Prism.Navigation;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Xamarin.Forms;
 
 namespace Sandpiper.ViewModels
@@ -81,17 +82,22 @@ namespace Sandpiper.ViewModels
         }
 
         /// <summary>
-        /// async void started from the constructor; if the brand lookup throws, IsBusy stays true
-        /// and the message is never set.
+        /// async void started from the constructor; if the brand lookup throws, the failure goes to
+        /// AsyncErrorHandler, the message is never set and IsBusy is reset.
         /// </summary>
         async void GetContactDetails()
         {
             IsBusy = true;
+            try
+            {
+                var brand = await _serviceClient.GetBrandForAccount();
 
-            var brand = await _serviceClient.GetBrandForAccount();
-
-            MemberCenterMessage = "You can add additional pets via our Member Center or by calling us at " + brand.CustomerServicePhone;
-
+                MemberCenterMessage = "You can add additional pets via our Member Center or by calling us at " + brand.CustomerServicePhone;
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
             IsBusy = false;
 
         }

@@ -3,6 +3,7 @@ using Prism.Mvvm;
 using Prism.Navigation;
 using Xamarin.Forms;
 using Sandpiper.Service;
+using Sandpiper.Services;
 using Prism.Commands;
 
 namespace Sandpiper.ViewModels
@@ -45,16 +46,24 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// Runs from the constructor as async void, so a failed brand lookup cannot be awaited or
-        /// caught by the caller, and IsASPCA stays false until the lookup completes.
+        /// caught by the caller; it goes to AsyncErrorHandler here. IsASPCA stays false until the
+        /// lookup completes, and after a failed one.
         /// </summary>
         private async void GetContactUsDetails()
         {
-            // Throws if the BrandAbbr resource is missing from the application resources.
-            string brandAbbr = Application.Current.Resources["BrandAbbr"].ToString();
-            var brand = await _serviceClient.GetBrandInformation(brandAbbr);
-            // IsASPCA is true only for the brand named "APHI"; the view uses it to decide whether
-            // the hotline is shown.
-            IsASPCA = brand.Name == "APHI";
+            try
+            {
+                // Throws if the BrandAbbr resource is missing from the application resources.
+                string brandAbbr = Application.Current.Resources["BrandAbbr"].ToString();
+                var brand = await _serviceClient.GetBrandInformation(brandAbbr);
+                // IsASPCA is true only for the brand named "APHI"; the view uses it to decide whether
+                // the hotline is shown.
+                IsASPCA = brand.Name == "APHI";
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
 
         private void CallASPCA()

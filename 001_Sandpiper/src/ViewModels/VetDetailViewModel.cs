@@ -180,9 +180,9 @@ namespace Sandpiper.ViewModels
         {
             GASConnect.Track_App_Event(GAEventCategory.Vet, "VetDirections");
             var url = string.Empty;
-            // Builds a free-text query for the platform maps service. The address text is placed
-            // into the URL without escaping.
-            var address = $"{SelectedVet.Street1} {SelectedVet.Street2} {SelectedVet.City} {SelectedVet.StateName} {SelectedVet.StateName}";
+            // Builds a free-text query for the platform maps service. The address text is escaped,
+            // so a # or & in it stays part of the query.
+            var address = Uri.EscapeDataString($"{SelectedVet.Street1} {SelectedVet.Street2} {SelectedVet.City} {SelectedVet.StateName} {SelectedVet.Zipcode}");
             if (Device.RuntimePlatform == Device.iOS)
             {
                 url = $"http://maps.apple.com/maps?q={address}";

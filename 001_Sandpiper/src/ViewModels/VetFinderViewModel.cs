@@ -216,38 +216,50 @@ namespace Sandpiper.ViewModels
             }
             Searching = true;
             string zip = Zipcode;
-            // The customer's own vets are fetched on every search, to mark each result as
-            // favorited. One page of at most 10 results is requested.
-            var myvets = await _serviceClient.GetVets();
-            _pagedVets = await _serviceClient.SearchForVets(zip, 1, 10);
-            if (_pagedVets.Results != null && _pagedVets.Results.Count > 0)
+            try
             {
-                List<BrarafenContractsPortalModelVet> foundVets = new List<BrarafenContractsPortalModelVet>();
-                foreach (var vet in _pagedVets.Results)
+                // The customer's own vets are fetched on every search, to mark each result as
+                // favorited. One page of at most 10 results is requested.
+                var myvets = await _serviceClient.GetVets();
+                _pagedVets = await _serviceClient.SearchForVets(zip, 1, 10);
+                if (_pagedVets.Results != null && _pagedVets.Results.Count > 0)
                 {
-                    // The comma is appended to the City object itself, so repeated searches on the
-                    // same objects would keep adding commas.
-                    vet.City = vet.City + ",";
-                    foundVets.Add(vet);
-                    // Value is read on both VetIds, so a result or saved vet with a null VetId
-                    // throws here. That exception is not caught inside this async void method.
-                    vet.IsFavorited = myvets.Results.Any(x => x.VetId.Value == vet.VetId.Value);
+                    List<BrarafenContractsPortalModelVet> foundVets = new List<BrarafenContractsPortalModelVet>();
+                    foreach (var vet in _pagedVets.Results)
+                    {
+                        // The comma is appended to the City object itself, so repeated searches on the
+                        // same objects would keep adding commas.
+                        vet.City = vet.City + ",";
+                        foundVets.Add(vet);
+                        // Value is read on both VetIds, so a result or saved vet with a null VetId
+                        // throws here and ends the search like a failed service call.
+                        vet.IsFavorited = myvets.Results.Any(x => x.VetId.Value == vet.VetId.Value);
+                    }
+                    Searching = false;
+                    Vets = foundVets;
+                    // Results go both to the current view, through the message, and to the VetResults
+                    // page, through navigation parameters.
+                    MessagingCenter.Send<VetFinderViewModel, List<BrarafenContractsPortalModelVet>>(this, "VetResults", Vets);
+                    var p = new NavigationParameters();
+                    p.Add("Position", position);
+                    p.Add("VetSearchResults", Vets);
+                    await _navigationService.NavigateAsync("VetResults", p);
                 }
-                Searching = false;
-                Vets = foundVets;
-                // Results go both to the current view, through the message, and to the VetResults
-                // page, through navigation parameters.
-                MessagingCenter.Send<VetFinderViewModel, List<BrarafenContractsPortalModelVet>>(this, "VetResults", Vets);
-                var p = new NavigationParameters();
-                p.Add("Position", position);
-                p.Add("VetSearchResults", Vets);
-                await _navigationService.NavigateAsync("VetResults", p);
+                else
+                {
+                    Searching = false;
+                    await _dialogService.DisplayAlertAsync("Error", MessageRepository.NoClinicFound, "OK");
+                }
             }
-            else
+            catch (HttpOperationException httpEx)
             {
-                Searching = false;
-                await _dialogService.DisplayAlertAsync("Error", MessageRepository.NoClinicFound, "OK");
+                await _dialogService.DisplayAlertAsync("Error", httpEx.Response.Content, "OK");
             }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
+            Searching = false;
         }
         /// <summary>
         /// Returns the cached last known fix, or null on any failure. The alert is shown only when

@@ -45,7 +45,11 @@ namespace Sandpiper.Views
         protected override void OnAppearing()
         {
             // The location on entry comes as a Location, the geocoded zip of a search as a
-            // Position.
+            // Position. The subscriptions of an earlier appearance are dropped first, so each
+            // message reaches the page once.
+            MessagingCenter.Unsubscribe<VetFinderViewModel, Location>(this, "CurrentLocation");
+            MessagingCenter.Unsubscribe<VetFinderViewModel, Position>(this, "CurrentLocation");
+            MessagingCenter.Unsubscribe<VetFinderViewModel, List<BrarafenContractsPortalModelVet>>(this, "VetResults");
             MessagingCenter.Subscribe<VetFinderViewModel, Location>(this, "CurrentLocation", OnCurrentLocation);
             MessagingCenter.Subscribe<VetFinderViewModel, Position>(this, "CurrentLocation", (sender, position) => MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(position, Distance.FromMiles(10))));
             MessagingCenter.Subscribe<VetFinderViewModel, List<BrarafenContractsPortalModelVet>>(this, "VetResults", OnVetResults);
@@ -54,11 +58,12 @@ namespace Sandpiper.Views
 
         /// <summary>
         /// Pins are added one at a time, each after its own geocode finishes, so they appear
-        /// gradually.
+        /// gradually. They replace the pins of an earlier search.
         /// </summary>
         private async void OnVetResults(VetFinderViewModel arg1, List<BrarafenContractsPortalModelVet> vets)
         {
             List<Pin> pins = new List<Pin>();
+            MyMap.Pins.Clear();
             foreach (BrarafenContractsPortalModelVet vet in vets)
             {
                 string address = vet.Street1 + " " + vet.City + " " + vet.StateName + " " + vet.Zipcode;
@@ -69,8 +74,15 @@ namespace Sandpiper.Views
                 pin.Label = vet.CompanyName;
                 pin.BindingContext = vet;
                 // An address with no geocoder match yields the default Position, so its pin is
-                // placed at 0,0.
-                pin.Position = await GetFirstPositionFromAddress(address);
+                // placed at 0,0; so is one the geocoder fails on.
+                try
+                {
+                    pin.Position = await GetFirstPositionFromAddress(address);
+                }
+                catch (Exception ex)
+                {
+                    AsyncErrorHandler.HandleException(ex);
+                }
                 pin.Clicked += OnPinClicked;
                 pins.Add(pin);
                 MyMap.Pins.Add(pin);

@@ -52,9 +52,16 @@ namespace Sandpiper.Views
                 pin.Address = address;
                 pin.Label = vet.CompanyName;
                 pin.BindingContext = vet;
-                // Geocoding runs one address at a time; an unmatched address leaves the pin at
-                // 0,0.
-                pin.Position = await GetFirstPositionFromAddress(address);
+                // Geocoding runs one address at a time; an unmatched address, or one the geocoder
+                // fails on, leaves the pin at 0,0.
+                try
+                {
+                    pin.Position = await GetFirstPositionFromAddress(address);
+                }
+                catch (Exception ex)
+                {
+                    AsyncErrorHandler.HandleException(ex);
+                }
                 pin.Clicked += OnPinClicked;
                 pins.Add(pin);
 
@@ -77,7 +84,7 @@ namespace Sandpiper.Views
             MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(arg2, Distance.FromMiles(10)));
         }
         /// <summary>
-        /// Any geocoder failure is logged and rethrown, which ends the pin loop in OnVetResults.
+        /// Any geocoder failure is logged and rethrown; OnVetResults then leaves that pin at 0,0.
         /// </summary>
         private async Task<Position> GetFirstPositionFromAddress(string address)
         {

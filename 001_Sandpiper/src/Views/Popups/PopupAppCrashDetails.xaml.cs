@@ -47,7 +47,7 @@ namespace Sandpiper.Views.Popups
                     // sends after this point, not only the current one.
                     Crashes.GetErrorAttachments = (ErrorReport report) =>
                     {
-                        var crashLog = ErrorAttachmentLog.AttachmentWithText("Consumer entered details", fileName);
+                        var crashLog = ErrorAttachmentLog.AttachmentWithText(File.ReadAllText(fileName), Path.GetFileName(fileName));
                         return new[] { crashLog };
                     };
                 }

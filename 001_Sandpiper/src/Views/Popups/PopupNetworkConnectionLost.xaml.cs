@@ -18,16 +18,19 @@ namespace Sandpiper.Views.Popups
             MessagingCenter.Subscribe<NetworkService>(this, "Found Connection", ConnectionMessage);
         }
 
-        private void ConnectionMessage(NetworkService obj)
+        private async void ConnectionMessage(NetworkService obj)
         {
             // Exceptions from popping are swallowed, since the popup may already have been
-            // dismissed by the user.
-            try{ PopupNavigation.Instance.PopAsync(true); } catch { }
+            // dismissed by the user. Once closed, it listens no more.
+            MessagingCenter.Unsubscribe<NetworkService>(this, "Found Connection");
+            try{ await PopupNavigation.Instance.PopAsync(true); } catch { }
         }
 
         private void Ok(object sender, EventArgs e)
         {
-            // Listeners are told of the acknowledgement before the popup is removed.
+            // Listeners are told of the acknowledgement before the popup is removed, and the
+            // closed popup stops listening for the connection.
+            MessagingCenter.Unsubscribe<NetworkService>(this, "Found Connection");
             MessagingCenter.Send(this, "User Aknowledged");
             PopupNavigation.Instance.PopAsync(true);
         }

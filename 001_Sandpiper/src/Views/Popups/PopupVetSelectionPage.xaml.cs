@@ -53,9 +53,9 @@ namespace Sandpiper.Views.Popups
             string uri = null;
 
             // Parts are joined with single spaces. An empty Street2 leaves a double space.
-            string address = selectedVet.Street1 + " " + selectedVet.Street2 + " " + selectedVet.City + " " + selectedVet.StateName + " " + selectedVet.StateName;
+            string address = Uri.EscapeDataString(selectedVet.Street1 + " " + selectedVet.Street2 + " " + selectedVet.City + " " + selectedVet.StateName + " " + selectedVet.Zipcode);
             
-            // add address, city and state fields in the url.
+            // add address, city, state and zip fields, escaped, in the url.
             if (Device.RuntimePlatform == Device.iOS)
             {
                 uri = string.Format("http://maps.apple.com/maps?q={0}", address);
