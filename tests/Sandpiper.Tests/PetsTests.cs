@@ -132,6 +132,9 @@ namespace Sandpiper.Tests
             Assert.StartsWith("== Biscuit ==", Screen);
             Run("tap menu", "tap Pet & Policy Info");
             Assert.Equal("== PET & POLICY INFO ==\n[Menu]\n[Add a pet]", Screen);
+            Run("tap Add a pet");
+            Assert.StartsWith("== ADD A PET ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
             Run("tap menu", "tap Home");
             Assert.StartsWith("== WELCOME ==", Screen);
             Assert.DoesNotContain("(busy)", Screen);

@@ -186,12 +186,12 @@ namespace Sandpiper.Tests
         public void Help_topics_opened_offline_show_their_page()
         {
             SignIn();
-            Run("tap menu", "tap Help Topics", "network off", "tap OK", "tap General Questions");
+            Run("network off", "tap OK", "tap menu", "tap Help Topics", "tap General Questions");
             Assert.StartsWith("== GENERAL QUESTIONS ==", Screen);
             Assert.DoesNotContain("(busy)", Screen);
-            Run("network on", "back", "network off", "tap OK", "tap Poison Emergencies");
+            Run("back", "tap Poison Emergencies");
             Assert.StartsWith("== POISON EMERGENCIES ==", Screen);
-            Run("network on", "back", "network off", "tap OK", "tap Change Your Coverage", "tap Contact Us");
+            Run("back", "tap Change Your Coverage", "tap Contact Us");
             Assert.StartsWith("== CONTACT US ==", Screen);
             Assert.DoesNotContain("(busy)", Screen);
         }

@@ -95,8 +95,9 @@ namespace Sandpiper.ViewModels
         async void GetAccountInfoAsync()
         {
             var account = await _serviceClient.GetAccountInfo();
-            // The comparison with true treats null, and not only false, as not eligible.
-            WhiskerDocsEligibility = account.EligibleForWhiskerDocs == true;
+            // The comparison with true treats null, and not only false, as not eligible, and so
+            // does an account that could not be read.
+            WhiskerDocsEligibility = account?.EligibleForWhiskerDocs == true;
         }
 
         public void OnNavigatingTo(INavigationParameters parameters)
