@@ -260,5 +260,83 @@ namespace Sandpiper.Tests
             Run("answer OK");
             Assert.StartsWith("== EDIT MY INFO ==", Screen);
         }
+
+        [Fact]
+        public void My_info_and_its_edit_page_opened_offline_do_not_stay_busy()
+        {
+            SignIn();
+            Run("network off", "tap OK", "tap My Info");
+            Assert.StartsWith("== MY INFO ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("tap Update My Info");
+            Assert.StartsWith("== EDIT MY INFO ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+        }
+
+        [Fact]
+        public void An_address_saved_offline_or_refused_can_be_saved_again()
+        {
+            SignIn();
+            Run("tap My Info", "tap Update My Info", "network off", "tap OK", "type street1Entry 250 Steele St", "tap Save");
+            Assert.StartsWith("== EDIT MY INFO ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "type emailEntry jane.doe", "tap Save", "answer OK", "type emailEntry jane.doe@example.com", "tap Save");
+            Assert.Contains("Jane Doe, 250 Steele St, Apt 4, Raleigh, NC 27601", Screen);
+        }
+
+        [Fact]
+        public void A_contact_without_an_address_or_paperless_flag_can_look_up_a_zip_code_and_save_an_address()
+        {
+            SignIn();
+            Run("tap My Info");
+            // As if the portal had sent a contact with no address and no paperless flag.
+            Phone.Ui.Invoke(() =>
+            {
+                var contact = ((ViewModels.AccountViewModel)Host.Screen.VisiblePage(Phone.MainPage).BindingContext).Contact;
+                contact.Address.Clear();
+                contact.IsPaperless = null;
+            });
+            Run("tap Update My Info", "tap Look Up Zip Code");
+            Assert.Contains("{Zip Code: }\n[Look Up Zip Code]\n{City: }", Screen);
+            Run("type zipcodeEntry 80206", "tap Look Up Zip Code", "type street1Entry 250 Steele St", "tap Save");
+            Assert.Contains("Jane Doe, 250 Steele St, Denver, CO 80206", Screen);
+            Assert.Contains("sent by mail to 250 Steele St.", Screen);
+        }
+
+        [Fact]
+        public void Direct_deposit_turns_off_without_account_details_and_offline_saves_fail_without_hanging()
+        {
+            SignIn();
+            Run("tap My Info", "tap Update Direct Deposit", "tap turnOffDirectDepositSwitch", "network off", "tap OK", "tap Save");
+            Assert.Contains(MessageRepository.UnableToTurnOffDirectDeposit, Phone.OpenAlert);
+            Run("answer OK", "tap turnOffDirectDepositSwitch", "type routingNumberEntry 021000021", "type accountNumberEntry 55577777", "type nameOnAccountEntry Jane Doe", "tap Save");
+            Assert.StartsWith("== UPDATE DIRECT DEPOSIT ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "tap turnOffDirectDepositSwitch", "tap Save");
+            Assert.Contains("You are not set up to receive claim payments by direct deposit.", Screen);
+        }
+
+        [Fact]
+        public void A_card_number_typed_last_enables_save_and_a_mistyped_or_offline_save_can_be_repeated()
+        {
+            SignIn();
+            Run("tap Billing", "tap Change Payment Method", "pick paymentTypePicker Credit Card", "type nameOnCardEntry Jane Doe", "pick monthPicker 08", "pick yearPicker 2030", "type cardNumberEntry 4111x11111111111", "tap Save");
+            Assert.Contains("Invalid Card Number", Phone.OpenAlert);
+            Run("answer Ok", "type cardNumberEntry 4111111111111111", "network off", "tap OK", "tap Save");
+            Assert.StartsWith("== UPDATE BILLING ==", Screen);
+            Assert.DoesNotContain("(busy)", Screen);
+            Run("network on", "tap Save");
+            Assert.StartsWith("== BILLING ==", Screen);
+        }
+
+        [Fact]
+        public void A_third_party_billing_notice_opened_offline_can_be_left()
+        {
+            SignIn("kai.ito@example.com", "Partner55");
+            Run("tap Billing", "network off", "tap OK", "tap Change Payment Method");
+            Assert.StartsWith("== UPDATE BILLING ==", Screen);
+            Run("network on", "tap Cancel");
+            Assert.StartsWith("== BILLING ==", Screen);
+        }
     }
 }

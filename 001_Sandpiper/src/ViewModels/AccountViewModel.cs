@@ -265,22 +265,29 @@ namespace Sandpiper.ViewModels
         /// <summary>
         /// Runs the four loads one after another, in this order, because each awaits the previous.
         /// GetContact must run before the summary lines below, which read Contact and Address. This
-        /// method is async void, so callers cannot await it and an exception it rethrows is not
-        /// returned to them.
+        /// method is async void, so callers cannot await it; a failure the loads rethrow is caught
+        /// here and skips the rest of the loads.
         /// </summary>
         public async void GetAccountDetails()
         {
             Activity = true;
-            await GetContact();
-            await GetAccountAsync();
-            await GetBillingInformation();
-            await GetClaimACHAsync();
-            // Contact and Address are read only after all four loads complete; if
-            // GetBillingInformation swallowed an HTTP error they are still set, but any rethrown
-            // failure from GetContact ends this async void method before this line and leaves
-            // Activity true.
-            FormattedNameAndAddress = Contact.FullName + ", " + Address.CompleteAddress;
-            FormattedEmailAndPhone = Contact.Email + "   |   " + Contact.FormattedPhoneNumber;
+            try
+            {
+                await GetContact();
+                await GetAccountAsync();
+                await GetBillingInformation();
+                await GetClaimACHAsync();
+                // Contact and Address are read only after all four loads complete; if
+                // GetBillingInformation swallowed an HTTP error they are still set, but any rethrown
+                // failure from GetContact skips these lines. A contact without an address shows
+                // its name alone.
+                FormattedNameAndAddress = Contact.FullName + (Address == null ? "" : ", " + Address.CompleteAddress);
+                FormattedEmailAndPhone = Contact.Email + "   |   " + Contact.FormattedPhoneNumber;
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
             Activity = false;
         }
 
@@ -292,17 +299,16 @@ namespace Sandpiper.ViewModels
                 string destination;
                 Contact = await _serviceClient.GetContact();
                 // Address is the first entry of Contact.Address, or null when the list is empty;
-                // the mail branch below and the name-and-address line then dereference it.
+                // the mail branch below and the name-and-address line then leave it out.
                 Address = Contact.Address.FirstOrDefault();
-                // The cast throws when IsPaperless is null, and that exception is passed to the
-                // handler and rethrown. IsNotPaperless and IsPaperless are always set as a pair so
-                // that exactly one of them is true.
-                if (!(bool)Contact.IsPaperless)
+                // An unset IsPaperless counts as not paperless. IsNotPaperless and IsPaperless are
+                // always set as a pair so that exactly one of them is true.
+                if (Contact.IsPaperless != true)
                 {
                     IsNotPaperless = true;
                     IsPaperless = false;
                     communication = "mail";
-                    destination = Address.Street1;
+                    destination = Address?.Street1;
                 }
                 else
                 {
@@ -343,6 +349,10 @@ namespace Sandpiper.ViewModels
             try
             {
                 BrarafenContractsPortalModelBillingInformation billingInfo = await _serviceClient.GetBillingInformation();
+                // Each load sets the payment flags and summary afresh, so none stays from an
+                // earlier load.
+                IsCreditCard = IsACH = IsDirectBill = IsPayroll = IsTPP = CanUpdateBilling = false;
+                FormattedBilling = null;
                 // When there is no billing type, billing can still be updated but no payment flag
                 // is set and no summary is built.
                 if (!billingInfo.BillingType.HasValue)
@@ -404,8 +414,8 @@ namespace Sandpiper.ViewModels
                         IsTPP = true;
                         // Not awaited, because GetThirdPartyPaymentLanguage is async void.
                         // TppContent is filled in whenever the brand call returns, possibly after
-                        // Activity has gone false, and a failure in that call does not reach this
-                        // catch.
+                        // Activity has gone false, and a failure in that call is handled there,
+                        // not in this catch.
                         GetThirdPartyPaymentLanguage();
                     }
                     // Only card and ACH billing get a summary line. For a Visa ending 1234 this
@@ -435,8 +445,19 @@ namespace Sandpiper.ViewModels
 
         private async void GetThirdPartyPaymentLanguage()
         {
-            BrarafenContractsPortalModelBrandModel brandInfo = await _serviceClient.GetBrandForAccount();
-            TppContent = $"If you wish to make a payment or change your payment information, please call {brandInfo.Name} at {brandInfo.BillingPhone}.";
+            try
+            {
+                BrarafenContractsPortalModelBrandModel brandInfo = await _serviceClient.GetBrandForAccount();
+                TppContent = $"If you wish to make a payment or change your payment information, please call {brandInfo.Name} at {brandInfo.BillingPhone}.";
+            }
+            catch (Microsoft.Rest.HttpOperationException httpEx)
+            {
+                await _dialogService.DisplayAlertAsync("Error", httpEx.Response.Content, "OK");
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
 
         private async Task GetClaimACHAsync()
@@ -504,8 +525,7 @@ namespace Sandpiper.ViewModels
             }
             Title = "MY INFO";
             // Loads on every navigation to this page, so returning from an update screen reloads
-            // everything. The payment flags are only ever set to true and are never cleared, so
-            // flags from an earlier load remain set.
+            // everything, the payment flags included.
             GetAccountDetails();
         }
 

@@ -7,6 +7,7 @@ using Prism.Navigation;
 using Prism.Services;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 
 namespace Sandpiper.ViewModels
 {
@@ -161,11 +162,12 @@ namespace Sandpiper.ViewModels
 
         /// <summary>
         /// City and state are filled from the zip only for 5 or more characters and never while a
-        /// save or load is running. A null Zipcode makes the Length check throw.
+        /// save or load is running. A null Zipcode, as a contact without an address gives, is too
+        /// short.
         /// </summary>
         private async void OnSearchZip()
         {
-            if(this.Zipcode.Length >= 5 && !this.Activity)
+            if(this.Zipcode?.Length >= 5 && !this.Activity)
             {
                 var data = await _serviceClient.GetZipcodeData(Zipcode);
                 if (data != null)
@@ -201,18 +203,14 @@ namespace Sandpiper.ViewModels
             if (!String.IsNullOrEmpty(Zipcode) && !String.IsNullOrEmpty(City) && !String.IsNullOrEmpty(_selectedStateText))
             {
 
-                // The edits are written into the same Address object the page loaded. After a
-                // failed post, CanSaveChanges therefore compares against the edited values, not
-                // the server's.
-                Address.State = _selectedStateText;
-                Address.City = City;
-                Address.Street1 = Street1;
-                Address.Street2 = Street2;
-                Address.Zipcode = Zipcode;
+                // The edits go into a new address that keeps the rest of the loaded one, so after a
+                // failed post CanSaveChanges still compares against the loaded values and the save
+                // can be retried.
+                var address = new BrarafenContractsPortalModelAddress(Street1, Street2, _selectedStateText, Zipcode, Address.County, City, Address.Zip4, Address.IsBilling, Address.IsRating, Address.IsMailing, Address.IsVerified);
 
                 // Names are not editable here, so they are copied unchanged from the loaded
                 // contact.
-                var contact = new BrarafenContractsPortalModelPostContact { FirstName = Contact.FirstName, Address = Address, Email = Email, LastName = Contact.LastName, Phone = Phone, IsPaperless = Paperless};
+                var contact = new BrarafenContractsPortalModelPostContact { FirstName = Contact.FirstName, Address = address, Email = Email, LastName = Contact.LastName, Phone = Phone, IsPaperless = Paperless};
               
                 try
                 {
@@ -221,9 +219,11 @@ namespace Sandpiper.ViewModels
                 }
                 catch (HttpOperationException e)
                 {
-                    // Only HttpOperationException is caught. Any other exception ends the async
-                    // void method, and Activity stays true.
                     await _dialogService.DisplayAlertAsync("Error!",e.Response.Content, "OK");
+                }
+                catch (Exception ex)
+                {
+                    AsyncErrorHandler.HandleException(ex);
                 }
 
 
@@ -247,17 +247,18 @@ namespace Sandpiper.ViewModels
             Sandpiper.Analytics.GASConnect.Track_App_Page("UpdateAccount");
 
 
-            // Without this parameter Contact and Address stay null, and Save can never be enabled.
-            if(parameters.ContainsKey("contactInfo"))
+            // Without this parameter, or when My Info could not load the contact, Contact and
+            // Address stay null, and Save can never be enabled.
+            if(parameters.GetValue<BrarafenContractsPortalModelContact>("contactInfo") != null)
             {
                 Contact = parameters.GetValue<BrarafenContractsPortalModelContact>("contactInfo");
-                // The cast throws if the service sent a null IsPaperless.
-                Paperless = (bool)Contact.IsPaperless;
+                // A null IsPaperless from the service counts as not paperless.
+                Paperless = Contact.IsPaperless ?? false;
                 Phone = Contact.Phone;
                 Email = Contact.Email;
-                // Only the first address is edited. If the list is empty, Address is null and the
-                // next line throws.
-                Address = Contact.Address.FirstOrDefault();
+                // Only the first address is edited. If the list is empty, an empty address is edited,
+                // which the save then adds.
+                Address = Contact.Address.FirstOrDefault() ?? new BrarafenContractsPortalModelAddress();
                 Street1 = Address.Street1;
                 Street2 = Address.Street2;
                 City = Address.City;

@@ -10,6 +10,7 @@ using Prism.Services;
 using Sandpiper.Analytics;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Xamarin.Essentials;
 
 
@@ -31,16 +32,20 @@ namespace Sandpiper.ViewModels
         public DelegateCommand SaveChangesCommand => new DelegateCommand(SaveChanges, CanSaveChanges)
             .ObservesProperty(() => AccountNumber)
             .ObservesProperty(() => RoutingNumber)
-            .ObservesProperty(() => NameOnAccount);
+            .ObservesProperty(() => NameOnAccount)
+            .ObservesProperty(() => UsingCurrentChecking)
+            .ObservesProperty(() => TurnOffDirectDeposit);
 
         /// <summary>
-        /// Save needs a routing number, an account number longer than 4 characters, and a name with
-        /// at least one space. For example, "Ann Lee" splits into 2 parts and passes; "Ann" gives 1
-        /// part and fails.
+        /// Turning off or reusing the current account needs no details, since they are discarded
+        /// then. Otherwise Save needs a routing number, an account number longer than 4 characters,
+        /// and a name with at least one space. For example, "Ann Lee" splits into 2 parts and
+        /// passes; "Ann" gives 1 part and fails.
         /// </summary>
         private bool CanSaveChanges()
         {
-            var result = (!String.IsNullOrWhiteSpace(AccountNumber)
+            var result = TurnOffDirectDeposit || UsingCurrentChecking
+                      || (!String.IsNullOrWhiteSpace(AccountNumber)
                       && !String.IsNullOrWhiteSpace(RoutingNumber)
                       && NameOnAccount != null
                       && NameOnAccount.Split(' ').Length > 1
@@ -131,9 +136,8 @@ namespace Sandpiper.ViewModels
             // Only ASCII letters, digits, whitespace and commas pass. "Ann Lee, Jr" matches, while
             // "Ann-Lee" or "José" are rejected before any request is sent.
             System.Text.RegularExpressions.Regex rg = new System.Text.RegularExpressions.Regex(@"^[a-zA-Z0-9\s,]*$");
-            // IsMatch throws on a null NameOnAccount. The CanSaveChanges guard normally keeps the
-            // command from running in that state.
-            if (!rg.IsMatch(NameOnAccount))
+            // A name left empty, as turning off or reusing the current account allows, passes.
+            if (!rg.IsMatch(NameOnAccount ?? ""))
             {
                 // Alerts must be shown on the UI thread, so calls from a background continuation
                 // are marshalled there.
@@ -160,15 +164,19 @@ namespace Sandpiper.ViewModels
                 {
                     try
                     {
-                        await _serviceClient.RemoveACHPaymentAccount();
-                        // Activity is cleared only on success. After an error here it stays true,
-                        // unlike the add path below.
+                        // The service client returns null when the removal was not confirmed,
+                        // which is handled as the failure it is.
+                        if (await _serviceClient.RemoveACHPaymentAccount() == null)
+                        {
+                            throw new HttpOperationException(MessageRepository.UnableToTurnOffDirectDeposit);
+                        }
                         Activity = false;
                         GASConnect.Track_App_Event(Sandpiper.Analytics.GAEventCategory.Claims, "Direct Deposit turned off");
                         GoBack();
                     }
                     catch (HttpOperationException)
                     {
+                        Activity = false;
                         if (!MainThread.IsMainThread)
                         {
                             MainThread.BeginInvokeOnMainThread(async () =>
@@ -206,9 +214,9 @@ namespace Sandpiper.ViewModels
                     try
                     {
                         var response = await _serviceClient.AddACHPaymentAccount(request);
-                        // Success is nullable, and .Value throws if the response omits it. A
-                        // failure is assumed to carry at least one ErrorMessage entry; only the
-                        // first one is shown.
+                        // Success is nullable, and .Value throws if the response omits it; the
+                        // last catch below handles that. A failure is assumed to carry at least
+                        // one ErrorMessage entry; only the first one is shown.
                         if (response.Success.Value)
                         {
                             Activity = false;
@@ -245,6 +253,11 @@ namespace Sandpiper.ViewModels
                         {
                             await _dialogService.DisplayAlertAsync("Error", e.Response.Content, "OK");
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        Activity = false;
+                        AsyncErrorHandler.HandleException(ex);
                     }
                 }
             }

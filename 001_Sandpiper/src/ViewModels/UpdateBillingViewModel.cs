@@ -10,6 +10,7 @@ using Sandpiper.Analytics;
 using Sandpiper.Models;
 using Sandpiper.Service;
 using Sandpiper.Service.Models;
+using Sandpiper.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -32,8 +33,8 @@ namespace Sandpiper.ViewModels
         public DelegateCommand ScanCardCommand => new DelegateCommand(ScanCardAsync);
         /// <summary>
         /// The expression-bodied getter builds a new command on every read, so each binding gets
-        /// its own instance. CanSave is re-evaluated only when one of the observed properties
-        /// changes, and CardNumber and IsCreditCard are not among them.
+        /// its own instance. CanSave is re-evaluated whenever one of the observed properties
+        /// changes, which are all the properties it reads.
         /// </summary>
         public DelegateCommand SaveChangesCommand => new DelegateCommand(SaveChanges, CanSave)
             .ObservesProperty(() => SelectedMonth)
@@ -41,7 +42,10 @@ namespace Sandpiper.ViewModels
             .ObservesProperty(() => RoutingNumber)
             .ObservesProperty(() => AccountNumber)
             .ObservesProperty(() => NameOnCard)
-            .ObservesProperty(() => NameOnAccount);
+            .ObservesProperty(() => NameOnAccount)
+            .ObservesProperty(() => CardNumber)
+            .ObservesProperty(() => SelectedCreditCardType)
+            .ObservesProperty(() => IsCreditCard);
 
 
         #endregion
@@ -492,6 +496,11 @@ namespace Sandpiper.ViewModels
                                 await _navigationService.GoBackAsync(navparams);
                             }
                         }
+                        else
+                        {
+                            Activity = false;
+                            await _dialogService.DisplayAlertAsync("Error", response.Response.ReasonPhrase, "Ok");
+                        }
                     }
                 }
                 catch (Microsoft.Rest.HttpOperationException ex)
@@ -500,6 +509,11 @@ namespace Sandpiper.ViewModels
                         MainThread.BeginInvokeOnMainThread(async () => { await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "Ok"); });
                     else
                         await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "Ok");
+                    Activity = false;
+                }
+                catch (Exception ex)
+                {
+                    AsyncErrorHandler.HandleException(ex);
                     Activity = false;
                 }
             }
@@ -622,9 +636,12 @@ namespace Sandpiper.ViewModels
             int[] digits = new int[cardNumber.Length];
             for (int i = 0; i < cardNumber.Length; i++)
             {
-                // Int32.Parse throws on any character other than a digit, dash or space, since
-                // dashes and spaces are stripped first.
-                digits[i] = Int32.Parse(cardNumber.Substring(i, 1));
+                // Any character other than a digit, dash or space fails the check, since dashes
+                // and spaces are stripped first.
+                if (!Int32.TryParse(cardNumber.Substring(i, 1), out digits[i]))
+                {
+                    return false;
+                }
             }
 
             // The sum of the digits
@@ -736,9 +753,20 @@ namespace Sandpiper.ViewModels
         /// </summary>
         private async void GetThirdPartyPaymentLanguage() 
         {
-            BrarafenContractsPortalModelBrandModel brandInfo = await _serviceClient.GetBrandForAccount();
-            TppContent = $"You are currently enrolled through a third party payment processor and cannot modify your billing information here." +
-                       $"If you wish to make a payment or change your payment information, please call {brandInfo.Name} at {brandInfo.BillingPhone}.";
+            try
+            {
+                BrarafenContractsPortalModelBrandModel brandInfo = await _serviceClient.GetBrandForAccount();
+                TppContent = $"You are currently enrolled through a third party payment processor and cannot modify your billing information here." +
+                           $"If you wish to make a payment or change your payment information, please call {brandInfo.Name} at {brandInfo.BillingPhone}.";
+            }
+            catch (Microsoft.Rest.HttpOperationException ex)
+            {
+                await _dialogService.DisplayAlertAsync("Error", ex.Response.Content, "Ok");
+            }
+            catch (Exception ex)
+            {
+                AsyncErrorHandler.HandleException(ex);
+            }
         }
 
         public void OnNavigatingTo(INavigationParameters parameters)
