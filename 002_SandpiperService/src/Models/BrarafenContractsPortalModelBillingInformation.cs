@@ -15,7 +15,7 @@ namespace Sandpiper.Service.Models
         {
             get
             {
-                var exposedItem = "";
+                var description = "";
                 // Billing type 1 reads the card details. Every other value, including null, reads
                 // the ACH details instead, when there are any; with neither the label is empty.
                 if (BillingType==1)
@@ -26,33 +26,33 @@ namespace Sandpiper.Service.Models
                     {
                         case 1:
                             {
-                                exposedItem = "Mastercard";
+                                description = "Mastercard";
                                 break;
                             }
                         case 2:
                             {
-                                exposedItem = "Visa";
+                                description = "Visa";
                                 break;
                             }
                         case 3:
                             {
-                                exposedItem = "Discover";
+                                description = "Discover";
                                 break;
                             }
                         case 4:
                             {
-                                exposedItem = "American Express";
+                                description = "American Express";
                                 break;
                             }
                     }
-                    exposedItem += " card ending in " + CreditCardDetails.AccountNumber.Substring(CreditCardDetails.AccountNumber.Length - 4);
+                    description += " card ending in " + CreditCardDetails.AccountNumber.Substring(CreditCardDetails.AccountNumber.Length - 4);
                 }
 
                 else if (AchDetails != null)
                 {
-                    exposedItem = "Checking account ending in " + AchDetails.AccountNumber.Substring(AchDetails.AccountNumber.Length - 4);
+                    description = "Checking account ending in " + AchDetails.AccountNumber.Substring(AchDetails.AccountNumber.Length - 4);
                 }
-                return exposedItem;
+                return description;
             }
         }
 
