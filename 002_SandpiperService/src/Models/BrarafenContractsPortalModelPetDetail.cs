@@ -35,12 +35,12 @@ namespace Sandpiper.Service.Models
 		/// <summary>
 		/// IsV4Pet
 		/// </summary>
-		public bool V4Pet => MajorVersion == 4 ? true : false;
+		public bool V4Pet => MajorVersion == 4;
 
 		/// <summary>
 		/// NotV4Pet
 		/// </summary>
-		public bool NotV4Pet => MajorVersion != 4 ? true : false;
+		public bool NotV4Pet => MajorVersion != 4;
 
 		/// <summary>
 		/// Parses EffectiveDate with the current culture. A null, empty or unparseable string gives
@@ -155,12 +155,12 @@ namespace Sandpiper.Service.Models
 		{
 			get
 			{
-				DateTime model;
-				if (!DateTime.TryParse(AccountInceptionDate, out model))
+				DateTime inceptionDate;
+				if (!DateTime.TryParse(AccountInceptionDate, out inceptionDate))
 				{
 					return DateTime.MinValue;
 				}
-				return model;
+				return inceptionDate;
 			}
 		}
 
