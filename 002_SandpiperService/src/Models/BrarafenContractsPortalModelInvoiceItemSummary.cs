@@ -22,7 +22,7 @@ namespace Sandpiper.Service.Models
             get
             {
                 // Exact, case-sensitive match, so "fee" or null counts as not a fee.
-                return InvoiceItemType == "Fee" ? true : false;
+                return InvoiceItemType == "Fee";
             }
         }
         public BrarafenContractsPortalModelInvoiceItemSummary()
