@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Rest;
 using Microsoft.Rest.Serialization;
 using Newtonsoft.Json;
-using ModelsReference = Sandpiper.Service.Models;
 using System.Runtime;
 using System.ComponentModel;
 

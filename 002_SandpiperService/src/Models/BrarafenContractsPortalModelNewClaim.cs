@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using Microsoft.Rest;
 using Microsoft.Rest.Serialization;
 using Newtonsoft.Json;
-using ModelsReference = Sandpiper.Service.Models;
 
 namespace Sandpiper.Service.Models
 {
