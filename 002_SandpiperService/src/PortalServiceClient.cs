@@ -100,8 +100,7 @@ namespace Sandpiper.Service {
                 // This cast only holds because the response came from
                 // AuthorizationWithHttpMessagesAsync; any other result type would throw
                 // InvalidCastException here.
-                HttpOperationResponse<BrarafenContractsPortalModelAuthorizationResponse> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelAuthorizationResponse>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelAuthorizationResponse>)response).Body;
             }
             // Null means the call failed after retries or the circuit was open. Callers cannot
             // tell this apart from an empty body.
@@ -113,8 +112,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.Account.AccountWithHttpMessagesAsync());
             if (response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelAccount> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelAccount>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelAccount>)response).Body;
             }
             return null;
         }
@@ -162,8 +160,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.CustomerService.ReadContactWithHttpMessagesAsync());
             if(response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelContact> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelContact>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelContact>)response).Body;
             }
             return null;
             
@@ -266,8 +263,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.Billing.GetBillingInformationWithHttpMessagesAsync());
             if (response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelBillingInformation> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelBillingInformation>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelBillingInformation>)response).Body;
             }
             return null;
         }
@@ -387,8 +383,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.CustomerService.GetZipcodeWithHttpMessagesAsync(zipcode));
             if (response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelZipcode> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelZipcode>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelZipcode>)response).Body;
             }
             return null;
         }
@@ -400,8 +395,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.Claims.SubmitClaimFileSandpiperV2WithHttpMessagesAsync(image));
             if (response.Response != null)
             {
-                HttpOperationResponse<string> trueReponse = (HttpOperationResponse<string>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<string>)response).Body;
             }
             return null;
         }
@@ -417,8 +411,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.QuickPay.GetQuickPayOptionsWithHttpMessagesAsync(petId, lossDate));
             if (response.Response != null)
             {
-                HttpOperationResponse<IList<SelreTiaClientClaimAutomationWellnessOptions>> trueReponse = (HttpOperationResponse<IList<SelreTiaClientClaimAutomationWellnessOptions>>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<IList<SelreTiaClientClaimAutomationWellnessOptions>>)response).Body;
             }
             return null;
         }
