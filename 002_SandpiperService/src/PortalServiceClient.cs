@@ -275,8 +275,7 @@ namespace Sandpiper.Service {
         /// </summary>
         public async Task<HttpOperationResponse> UpdateBillingInformation(BrarafenContractsPortalModelBillingInformation updatedBillingInformation)
         {
-            var response = await _portalClient.Billing.UpdateBillingInformationWithHttpMessagesAsync(updatedBillingInformation);
-            return response;
+            return await _portalClient.Billing.UpdateBillingInformationWithHttpMessagesAsync(updatedBillingInformation);
         }
 
         public async Task<bool?> CheckAuthToken()
@@ -287,8 +286,7 @@ namespace Sandpiper.Service {
 
         public async Task<HttpOperationResponse> ForgetPassword(BrarafenContractsPortalModelForgotPasswordRequest request)
         {
-            var response = await _portalClient.Authorization.ForgotPasswordWithHttpMessagesAsync(request);
-            return response;
+            return await _portalClient.Authorization.ForgotPasswordWithHttpMessagesAsync(request);
         }
 
         public async Task<IList<BrarafenContractsPortalModelState>> GetStates()
@@ -299,8 +297,7 @@ namespace Sandpiper.Service {
 
         public async Task<HttpOperationResponse> ChangePassword(BrarafenContractsPortalModelPasswordChangeRequest request)
         {
-            var response = await _portalClient.Authorization.PasswordWithHttpMessagesAsync(request);
-            return response;
+            return await _portalClient.Authorization.PasswordWithHttpMessagesAsync(request);
         }
 
         public async Task<BrarafenContractsPortalModelACHDetails> GetACHPaymentAccount()
@@ -321,8 +318,7 @@ namespace Sandpiper.Service {
             // removal was not confirmed.
             try
             {
-                var response = await _portalClient.Claims.RemoveACHPaymentAccountWithHttpMessagesAsync();
-                return response;
+                return await _portalClient.Claims.RemoveACHPaymentAccountWithHttpMessagesAsync();
             }
             catch(Exception)
             {
@@ -335,8 +331,7 @@ namespace Sandpiper.Service {
             // Failures return null instead of throwing, like RemoveACHPaymentAccount.
             try
             {
-                var response = await _portalClient.Vet.AddVetAsync(new BrarafenContractsPortalModelPostVet { VetId = vetId });
-                return response;
+                return await _portalClient.Vet.AddVetAsync(new BrarafenContractsPortalModelPostVet { VetId = vetId });
             }
             catch(Exception)
             {
