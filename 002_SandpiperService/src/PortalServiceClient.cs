@@ -100,8 +100,7 @@ namespace Sandpiper.Service {
                 // This cast only holds because the response came from
                 // AuthorizationWithHttpMessagesAsync; any other result type would throw
                 // InvalidCastException here.
-                HttpOperationResponse<BrarafenContractsPortalModelAuthorizationResponse> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelAuthorizationResponse>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelAuthorizationResponse>)response).Body;
             }
             // Null means the call failed after retries or the circuit was open. Callers cannot
             // tell this apart from an empty body.
@@ -113,8 +112,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.Account.AccountWithHttpMessagesAsync());
             if (response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelAccount> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelAccount>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelAccount>)response).Body;
             }
             return null;
         }
@@ -162,8 +160,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.CustomerService.ReadContactWithHttpMessagesAsync());
             if(response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelContact> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelContact>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelContact>)response).Body;
             }
             return null;
             
@@ -266,8 +263,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.Billing.GetBillingInformationWithHttpMessagesAsync());
             if (response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelBillingInformation> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelBillingInformation>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelBillingInformation>)response).Body;
             }
             return null;
         }
@@ -279,8 +275,7 @@ namespace Sandpiper.Service {
         /// </summary>
         public async Task<HttpOperationResponse> UpdateBillingInformation(BrarafenContractsPortalModelBillingInformation updatedBillingInformation)
         {
-            var response = await _portalClient.Billing.UpdateBillingInformationWithHttpMessagesAsync(updatedBillingInformation);
-            return response;
+            return await _portalClient.Billing.UpdateBillingInformationWithHttpMessagesAsync(updatedBillingInformation);
         }
 
         public async Task<bool?> CheckAuthToken()
@@ -291,8 +286,7 @@ namespace Sandpiper.Service {
 
         public async Task<HttpOperationResponse> ForgetPassword(BrarafenContractsPortalModelForgotPasswordRequest request)
         {
-            var response = await _portalClient.Authorization.ForgotPasswordWithHttpMessagesAsync(request);
-            return response;
+            return await _portalClient.Authorization.ForgotPasswordWithHttpMessagesAsync(request);
         }
 
         public async Task<IList<BrarafenContractsPortalModelState>> GetStates()
@@ -303,8 +297,7 @@ namespace Sandpiper.Service {
 
         public async Task<HttpOperationResponse> ChangePassword(BrarafenContractsPortalModelPasswordChangeRequest request)
         {
-            var response = await _portalClient.Authorization.PasswordWithHttpMessagesAsync(request);
-            return response;
+            return await _portalClient.Authorization.PasswordWithHttpMessagesAsync(request);
         }
 
         public async Task<BrarafenContractsPortalModelACHDetails> GetACHPaymentAccount()
@@ -325,8 +318,7 @@ namespace Sandpiper.Service {
             // removal was not confirmed.
             try
             {
-                var response = await _portalClient.Claims.RemoveACHPaymentAccountWithHttpMessagesAsync();
-                return response;
+                return await _portalClient.Claims.RemoveACHPaymentAccountWithHttpMessagesAsync();
             }
             catch(Exception)
             {
@@ -339,8 +331,7 @@ namespace Sandpiper.Service {
             // Failures return null instead of throwing, like RemoveACHPaymentAccount.
             try
             {
-                var response = await _portalClient.Vet.AddVetAsync(new BrarafenContractsPortalModelPostVet { VetId = vetId });
-                return response;
+                return await _portalClient.Vet.AddVetAsync(new BrarafenContractsPortalModelPostVet { VetId = vetId });
             }
             catch(Exception)
             {
@@ -387,8 +378,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.CustomerService.GetZipcodeWithHttpMessagesAsync(zipcode));
             if (response.Response != null)
             {
-                HttpOperationResponse<BrarafenContractsPortalModelZipcode> trueReponse = (HttpOperationResponse<BrarafenContractsPortalModelZipcode>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<BrarafenContractsPortalModelZipcode>)response).Body;
             }
             return null;
         }
@@ -400,8 +390,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.Claims.SubmitClaimFileSandpiperV2WithHttpMessagesAsync(image));
             if (response.Response != null)
             {
-                HttpOperationResponse<string> trueReponse = (HttpOperationResponse<string>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<string>)response).Body;
             }
             return null;
         }
@@ -417,8 +406,7 @@ namespace Sandpiper.Service {
             var response = await _policyWrap.ExecuteAsync(async () => await _portalClient.QuickPay.GetQuickPayOptionsWithHttpMessagesAsync(petId, lossDate));
             if (response.Response != null)
             {
-                HttpOperationResponse<IList<SelreTiaClientClaimAutomationWellnessOptions>> trueReponse = (HttpOperationResponse<IList<SelreTiaClientClaimAutomationWellnessOptions>>)response;
-                return trueReponse.Body;
+                return ((HttpOperationResponse<IList<SelreTiaClientClaimAutomationWellnessOptions>>)response).Body;
             }
             return null;
         }
