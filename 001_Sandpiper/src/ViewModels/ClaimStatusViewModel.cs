@@ -328,9 +328,9 @@ namespace Sandpiper.ViewModels
 
         public DelegateCommand<BrarafenContractsPortalModelClaimSummary> GotToClaimStatusDetailPageCommand => new DelegateCommand<BrarafenContractsPortalModelClaimSummary>(GotToClaimStatusDetailPageAsync);
 
-        private async void GotToClaimStatusDetailPageAsync(BrarafenContractsPortalModelClaimSummary obj)
+        private async void GotToClaimStatusDetailPageAsync(BrarafenContractsPortalModelClaimSummary claimSummary)
         {
-            var navParams = new NavigationParameters { { "ClaimSummary", obj } };
+            var navParams = new NavigationParameters { { "ClaimSummary", claimSummary } };
 
             await _navigationService.NavigateAsync(nameof(ClaimStatusDetail), navParams);
         }
@@ -598,9 +598,9 @@ namespace Sandpiper.ViewModels
         /// Runs when the pet filter popup reports a choice. The chosen pet becomes the filter, and
         /// the list reloads from page 1.
         /// </summary>
-        private async void PetFilterSelectedAsync(PopupPetFilterPage arg1, BrarafenContractsPortalModelPetSummary arg2)
+        private async void PetFilterSelectedAsync(PopupPetFilterPage sender, BrarafenContractsPortalModelPetSummary pet)
         {
-            SelectedPet = arg2;
+            SelectedPet = pet;
             await GetClaimsByPetAsyncTask();
         }
 
