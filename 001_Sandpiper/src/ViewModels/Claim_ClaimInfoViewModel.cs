@@ -343,13 +343,13 @@ namespace Sandpiper.ViewModels
         /// their submitted amounts from BenefitTotal. BenefitAdded then stays true only while any
         /// option remains.
         /// </summary>
-        void OnQuickPayServiceRemovedAsync(PopupAddQuickPayServicePage arg1, List<int> arg2)
+        void OnQuickPayServiceRemovedAsync(PopupAddQuickPayServicePage sender, List<int> removedServiceSubcodeIds)
         {
             var updatedQuickPayOptions = new List<SelreTiaClientClaimAutomationWellnessDetails>();
             double decreaseBenefitTotal = 0;
             foreach (var item in Claim.WellnessOptions)
             {
-                if (!arg2.Contains(item.ServiceSubcodeId.Value))
+                if (!removedServiceSubcodeIds.Contains(item.ServiceSubcodeId.Value))
                 {
                     updatedQuickPayOptions.Add(item);
                 }
@@ -375,12 +375,12 @@ namespace Sandpiper.ViewModels
         /// appends the incoming items. Re-adding the same services does not duplicate them, and the
         /// replaced entries' amounts are subtracted from BenefitTotal.
         /// </summary>
-        void OnQuickPayServiceAddedAsync(PopupAddQuickPayServicePage arg1, List<SelreTiaClientClaimAutomationWellnessDetails> arg2)
+        void OnQuickPayServiceAddedAsync(PopupAddQuickPayServicePage sender, List<SelreTiaClientClaimAutomationWellnessDetails> addedOptions)
         {
             var updatedQuickPayOptions = new List<SelreTiaClientClaimAutomationWellnessDetails>();
             foreach (var option in Claim.WellnessOptions)
             {
-                if (arg2.FirstOrDefault(o => o.ServiceSubcodeId.Value == option.ServiceSubcodeId.Value) == null)
+                if (addedOptions.FirstOrDefault(o => o.ServiceSubcodeId.Value == option.ServiceSubcodeId.Value) == null)
                 {
                     updatedQuickPayOptions.Add(option);
                 }
@@ -393,7 +393,7 @@ namespace Sandpiper.ViewModels
             Claim.WellnessOptions = updatedQuickPayOptions;
             double increaseBenefitTotal = 0;
 
-            foreach (var item in arg2)
+            foreach (var item in addedOptions)
             {
                 Claim.WellnessOptions.Add(item);
                 increaseBenefitTotal += item.AmountSubmitted.Value;
@@ -404,10 +404,10 @@ namespace Sandpiper.ViewModels
             SelectedService.AmountSubmitted = increaseBenefitTotal.ToString("C");
             // First() throws if the popup sends an empty list. The display holds at most two
             // per-service amounts: the first item and, when there are several, the last.
-            SelectedService.AmountSubmittedService1 = arg2.First().AmountSubmitted.Value.ToString("C");
-            if (arg2.Count > 1)
+            SelectedService.AmountSubmittedService1 = addedOptions.First().AmountSubmitted.Value.ToString("C");
+            if (addedOptions.Count > 1)
             {
-                SelectedService.AmountSubmittedService2 = arg2.Last().AmountSubmitted.Value.ToString("C");
+                SelectedService.AmountSubmittedService2 = addedOptions.Last().AmountSubmitted.Value.ToString("C");
             }
             BenefitTotal += increaseBenefitTotal;
 
@@ -553,19 +553,19 @@ namespace Sandpiper.ViewModels
         /// </summary>
         public void GroupBenefits()
         {
-            ObservableCollection<SelectBenefitViewModel> option = new ObservableCollection<SelectBenefitViewModel>();
+            ObservableCollection<SelectBenefitViewModel> benefitGroups = new ObservableCollection<SelectBenefitViewModel>();
 
             foreach (var benefit in Benefits)
             {
-                bool hasBenefit = option.FirstOrDefault(x => x.WellnessGroupName == benefit.WellnessGroupName) != null ? true : false ;
+                bool hasBenefit = benefitGroups.FirstOrDefault(x => x.WellnessGroupName == benefit.WellnessGroupName) != null;
 
                 if (hasBenefit)
                 {
-                    option.FirstOrDefault(x => x.WellnessGroupName == benefit.WellnessGroupName).Benefits.Add(benefit);
+                    benefitGroups.FirstOrDefault(x => x.WellnessGroupName == benefit.WellnessGroupName).Benefits.Add(benefit);
                 }
                 else
                 {
-                    SelectBenefitViewModel temp = new SelectBenefitViewModel
+                    SelectBenefitViewModel benefitGroup = new SelectBenefitViewModel
                     {
                         Added = false,
                         NotAdded = benefit.AbleToBeAdded,
@@ -573,13 +573,13 @@ namespace Sandpiper.ViewModels
                         WellnessGroupName = benefit.WellnessGroupName,
                         AbleToBeAdded = benefit.AbleToBeAdded
                     };
-                    temp.Benefits.Add(benefit);
+                    benefitGroup.Benefits.Add(benefit);
 
-                    option.Add(temp);
+                    benefitGroups.Add(benefitGroup);
                 }
             }
 
-            QuickPayWellnessOptions = option;
+            QuickPayWellnessOptions = benefitGroups;
 
             Activity = false;
         }
