@@ -135,11 +135,11 @@ namespace Sandpiper.ViewModels
         /// Keeps the "pay me" and "pay vet" choices exclusive. The argument names the option just
         /// tapped, and only the other option is cleared, which leaves the tapped one in place.
         /// </summary>
-        private void OnVetChecks(string obj)
+        private void OnVetChecks(string tappedOption)
         {
             if (PayMeSwitch)
             {
-                if (obj == "me")
+                if (tappedOption == "me")
                 {
                     PayVet = false;
                 }
@@ -147,7 +147,7 @@ namespace Sandpiper.ViewModels
 
             if (PayVet)
             {
-                if (obj == "vet")
+                if (tappedOption == "vet")
                 {
                     PayMeSwitch = false;
                 }
@@ -158,11 +158,11 @@ namespace Sandpiper.ViewModels
         /// Does the same for claim versus estimate: tapping "claim" clears IsEstimate, and tapping
         /// "estimate" clears IsClaimSwitch.
         /// </summary>
-        private void OnEstimateChecks(string obj)
+        private void OnEstimateChecks(string tappedOption)
         {
             if (IsClaimSwitch)
             {
-                if (obj == "claim")
+                if (tappedOption == "claim")
                 {
                     IsEstimate = false;
                 }
@@ -170,7 +170,7 @@ namespace Sandpiper.ViewModels
 
             if (IsEstimate)
             {
-                if (obj == "estimate")
+                if (tappedOption == "estimate")
                 {
                     IsClaimSwitch = false;
                 }
@@ -196,10 +196,9 @@ namespace Sandpiper.ViewModels
 
             if (disclaimerAnswer)
             {
-                var checkClaim = Claim;
                 // Uploads are cleared before submission and put back in finally. After a failure
                 // the owner can retry without choosing the files again.
-                var tempUploads = Claim.Uploads;
+                var savedUploads = Claim.Uploads;
 
                 try
                 {
@@ -334,7 +333,7 @@ namespace Sandpiper.ViewModels
                 }
                 finally
                 {
-                    Claim.Uploads = tempUploads;
+                    Claim.Uploads = savedUploads;
                 }            
             }
             else
@@ -388,24 +387,24 @@ namespace Sandpiper.ViewModels
                         // Builds the reason line. For example, accident plus illness plus wellness
                         // "Dental" gives "hurt and sick, Dental". It is prefixed with Gender only
                         // when the claim is an accident or an illness.
-                        string submit = "";
+                        string reason = "";
                         if (Claim.IsAccident.Value)
-                            submit = "hurt";
+                            reason = "hurt";
                         if (Claim.IsIllness.Value)
-                            submit += submit.Length > 0 ? " and sick" : "sick";
+                            reason += reason.Length > 0 ? " and sick" : "sick";
                         if (Claim.IsWellness.Value)
-                            submit += submit.Length > 0 ? ", " + Claim.WellnessName : Claim.WellnessName;
+                            reason += reason.Length > 0 ? ", " + Claim.WellnessName : Claim.WellnessName;
                         if (Claim.Microchip)
-                            submit += submit.Length > 0
+                            reason += reason.Length > 0
                                 ? ", microchip implantation"
                                 : "For a microchip implantation";
                         if (Claim.IsIllness.Value || Claim.IsAccident.Value)
                         {
-                            ReasonCopy = Claim.Gender + " was " + submit;
+                            ReasonCopy = Claim.Gender + " was " + reason;
                         }
                         else
                         {
-                            ReasonCopy = submit;
+                            ReasonCopy = reason;
                         }
                     }
 
