@@ -173,12 +173,12 @@ namespace Sandpiper.ViewModels
 
         }
 
-        private void OnBackToStep2(Views.Claim_DateAndVet obj)
+        private void OnBackToStep2(Views.Claim_DateAndVet sender)
         {
             SelectedVet = null;
         }
 
-        private void OnClaimSubmissionComplete(SubmitClaimStep4ViewModel obj)
+        private void OnClaimSubmissionComplete(SubmitClaimStep4ViewModel sender)
         {
             Claim = null;
         }

@@ -212,7 +212,7 @@ namespace Sandpiper.ViewModels
            
         }
 
-        private void OnClaimSubmissionComplete(SubmitClaimStep4ViewModel obj)
+        private void OnClaimSubmissionComplete(SubmitClaimStep4ViewModel sender)
         {
             Claim = null;
             SetupDefaults();

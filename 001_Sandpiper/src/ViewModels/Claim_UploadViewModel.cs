@@ -100,9 +100,9 @@ namespace Sandpiper.ViewModels
         /// Type, so the typed collection is chosen from the image and not from the command
         /// parameter.
         /// </summary>
-        private void OnPhotoHasBeenCropped(CropPhoto arg1, BrarafenContractsPortalModelSandpiperImage arg2)
+        private void OnPhotoHasBeenCropped(CropPhoto sender, BrarafenContractsPortalModelSandpiperImage croppedImage)
         {
-            QueueImageForUpload(arg2, arg2.Type);
+            QueueImageForUpload(croppedImage, croppedImage.Type);
         }
 
         /// <summary>
