@@ -38,12 +38,12 @@ namespace Sandpiper.ViewModels
         }
 
 
-        public HomeViewModel(IDependencyService _depService, IPortalServiceClient serviceClient, INavigationService navigationService, IPageDialogService dialogService)
+        public HomeViewModel(IDependencyService depService, IPortalServiceClient serviceClient, INavigationService navigationService, IPageDialogService dialogService)
         {
             try
             {
                 Activity = true;
-                _authHandler = _depService.Get<IAuthHandler>();
+                _authHandler = depService.Get<IAuthHandler>();
                 _serviceClient = serviceClient;
                 _navigationService = navigationService;
                 _dialogService = dialogService;
@@ -128,11 +128,11 @@ namespace Sandpiper.ViewModels
         {
             try
             {
-                var x = await _serviceClient.GetBillingInformation();
-                var BillingType = (int)x.BillingType.Value;
+                var billingInformation = await _serviceClient.GetBillingInformation();
+                var billingType = billingInformation.BillingType.Value;
                 // Season ticket and counselor billing never show a balance; every other type sums
                 // its open invoices.
-                if (BillingType != (int)BillingType2.SeasonTicket && BillingType != (int)BillingType2.Counselor)
+                if (billingType != (int)BillingType2.SeasonTicket && billingType != (int)BillingType2.Counselor)
                 {
                     var invoices = await _serviceClient.GetOpenInvoices();
                     var openInvoices = new System.Collections.Generic.List<BrarafenContractsPortalModelInvoice>();
@@ -147,7 +147,7 @@ namespace Sandpiper.ViewModels
                     // clears once everything is paid.
                     AmountDue = openInvoices.Sum(o => o.Remaining);
 
-                    HasPaymentBalance = AmountDue > 0 ? true : false;
+                    HasPaymentBalance = AmountDue > 0;
                 }
                 else
                 {
@@ -187,8 +187,8 @@ namespace Sandpiper.ViewModels
             // or failed logout keeps listening for the next "Logout" message from the Home
             // page.
             MessagingCenter.Subscribe<Home>(this, "Logout", async sender => {
-                var _result = await NavigationBackButtonHandler.LogOut(_navigationService, _dialogService);
-                if (_result) MessagingCenter.Unsubscribe<Home>(this, "Logout");
+                var loggedOut = await NavigationBackButtonHandler.LogOut(_navigationService, _dialogService);
+                if (loggedOut) MessagingCenter.Unsubscribe<Home>(this, "Logout");
             });
             // These async void calls start without being awaited, so account, billing and
             // fingerprint work run concurrently and finish in any order.
