@@ -154,11 +154,11 @@ namespace Sandpiper.ViewModels
         {
             // The authentication type is read synchronously, blocking the calling thread until the
             // plugin answers; anything but Face is labelled Touch.
-            var AuthType = CrossFingerprint.Current.GetAuthenticationTypeAsync().GetAwaiter().GetResult() == Plugin.Fingerprint.Abstractions.AuthenticationType.Face ? "Face" : "Touch";
-            var PetInsuranceName = Application.Current.Resources["PetInsuranceName"].ToString();
+            var authType = CrossFingerprint.Current.GetAuthenticationTypeAsync().GetAwaiter().GetResult() == Plugin.Fingerprint.Abstractions.AuthenticationType.Face ? "Face" : "Touch";
+            var petInsuranceName = Application.Current.Resources["PetInsuranceName"].ToString();
             // The prompt reads, for example, Face ID for "name", using the PetInsuranceName
             // resource.
-            var result = await CrossFingerprint.Current.AuthenticateAsync(AuthType + " ID for \"" + PetInsuranceName + "\"");
+            var result = await CrossFingerprint.Current.AuthenticateAsync(authType + " ID for \"" + petInsuranceName + "\"");
 
             if (result.Authenticated)
             {
@@ -201,9 +201,7 @@ namespace Sandpiper.ViewModels
         /// </summary>
         private bool CanLogin()
         {
-            bool canLogin = !string.IsNullOrWhiteSpace(UserName) && !string.IsNullOrWhiteSpace(Password);
-
-            return canLogin;
+            return !string.IsNullOrWhiteSpace(UserName) && !string.IsNullOrWhiteSpace(Password);
         }
 
         private void OnGetQuote()
