@@ -366,7 +366,7 @@ namespace Sandpiper.ViewModels
             {
                 // Invoice totals are summed as decimal and converted to double only here, because
                 // the payment Amount fields take the double amount.
-                amount = (double)(decimal)InvoiceTotal;
+                amount = (double)InvoiceTotal;
             }
             else
             {
