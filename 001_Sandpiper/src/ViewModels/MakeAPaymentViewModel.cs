@@ -488,11 +488,11 @@ namespace Sandpiper.ViewModels
             // Without "AmountDue", PaymentAmounts stays null and no amount can be chosen.
             if(parameters.ContainsKey("AmountDue"))
             {
-                List<string> addValue = new List<string>();
-                var amountDue = ((object)parameters["AmountDue"]).ToString();
-                addValue.Add(amountDue.ToString());
-                addValue.Add("Custom Amount");
-                PaymentAmounts = addValue;
+                List<string> paymentAmounts = new List<string>();
+                var amountDue = parameters["AmountDue"].ToString();
+                paymentAmounts.Add(amountDue.ToString());
+                paymentAmounts.Add("Custom Amount");
+                PaymentAmounts = paymentAmounts;
             }
         }
 
@@ -538,21 +538,21 @@ namespace Sandpiper.ViewModels
             // empty string passes because its sum is 0.
             cardNumber = cardNumber.Replace("-", "").Replace(" ", "");
  
-            int[] DigitArray = new int[cardNumber.Length];
+            int[] digits = new int[cardNumber.Length];
             for (int i = 0; i < cardNumber.Length; i++)
             {
                 if (cardNumber[i] < '0' || cardNumber[i] > '9')
                 {
                     return false;
                 }
-                DigitArray[i] = int.Parse(cardNumber.Substring(i, 1));
+                digits[i] = int.Parse(cardNumber.Substring(i, 1));
             }
 
             int sum = 0;
             bool alt = false;
-            for (int i = DigitArray.Length - 1; i >= 0; i--)
+            for (int i = digits.Length - 1; i >= 0; i--)
             {
-                int curDigit = DigitArray[i];
+                int curDigit = digits[i];
                 if (alt)
                 {
                     curDigit *= 2;
