@@ -227,9 +227,9 @@ namespace Sandpiper.ViewModels
         {
             try
             {
-                var hasStoragePermission = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Storage);
+                var storagePermissionStatus = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Storage);
 
-                if (hasStoragePermission != PermissionStatus.Granted)
+                if (storagePermissionStatus != PermissionStatus.Granted)
                 {
                     var permissionResults = await CrossPermissions.Current.RequestPermissionsAsync(Permission.Storage);
                     // Only the Storage entry is read because only Storage was requested.
@@ -267,7 +267,7 @@ namespace Sandpiper.ViewModels
                 viewer.OpenFile(filePath);
             }
         }
-        private async void FileDownloadFailed(PopupFileDownload obj)
+        private async void FileDownloadFailed(PopupFileDownload sender)
         {
             PopupGenericError page = new PopupGenericError();
             await PopupNavigation.Instance.PushAsync(page, false);

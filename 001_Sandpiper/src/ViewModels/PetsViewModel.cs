@@ -62,10 +62,10 @@ namespace Sandpiper.ViewModels
         public DelegateCommand<PetItem> GoToWellnessCommand => new DelegateCommand<PetItem>(GoToWellnessPage);
         public DelegateCommand<PetItem> GoToFutureWellnessCommand => new DelegateCommand<PetItem>(GoToFutureWellnessPage);
         public DelegateCommand<PetItem> GoToPetsDetailCommand => new DelegateCommand<PetItem>(GoToPetsDetailAsync);
-        private async void GoToPetsDetailAsync(PetItem obj)
+        private async void GoToPetsDetailAsync(PetItem petItem)
         {
             NavigationParameters navParams = new NavigationParameters();
-            navParams.Add("PetItem", obj);
+            navParams.Add("PetItem", petItem);
             await _navigationService.NavigateAsync("PetsDetail", navParams);
         }
         #endregion
@@ -124,7 +124,7 @@ namespace Sandpiper.ViewModels
         }
         private async void SubmitClaimForThisPet(PetItem petItem)
         {
-            NavigationParameters param1 = new NavigationParameters();
+            NavigationParameters navigationParams = new NavigationParameters();
             // The full pet record is fetched because HasWellness and MajorVersion come from
             // CurrentAccount. Either .Value throws when null. A failed fetch stays on this page.
             BrarafenContractsPortalModelPetSummary fullPetInfo;
@@ -137,7 +137,7 @@ namespace Sandpiper.ViewModels
                 AsyncErrorHandler.HandleException(ex);
                 return;
             }
-            param1.Add("NewClaim", new BrarafenContractsPortalModelNewClaim
+            navigationParams.Add("NewClaim", new BrarafenContractsPortalModelNewClaim
             {
                 SelectedPetId = petItem.PetId,
                 OriginId = 8,
@@ -148,7 +148,7 @@ namespace Sandpiper.ViewModels
                 PetInfo = fullPetInfo.CurrentAccount
             });
 
-            await _navigationService.NavigateAsync("Claim_SelectClaimType", param1);
+            await _navigationService.NavigateAsync("Claim_SelectClaimType", navigationParams);
         }
 
         private async void OpenPolicyPdf(PetItem petItem)
@@ -300,7 +300,7 @@ namespace Sandpiper.ViewModels
             }
         }
 
-        private async void FileDownloadFailed(PopupFileDownload obj)
+        private async void FileDownloadFailed(PopupFileDownload sender)
         {
             var page = new PopupGenericError();
             await PopupNavigation.Instance.PushAsync(page, false);
@@ -451,8 +451,8 @@ namespace Sandpiper.ViewModels
 
             // Throws KeyNotFoundException if no app resource has that key. The null fallback
             // applies only when the key exists with a null value.
-            object foo = planList[planName];
-            return foo ?? new Style(typeof(Label));
+            object planStyle = planList[planName];
+            return planStyle ?? new Style(typeof(Label));
         }
 
         private Dictionary<string, object> GetLevelIcons()
