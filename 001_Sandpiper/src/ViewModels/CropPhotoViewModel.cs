@@ -65,7 +65,7 @@ namespace Sandpiper.ViewModels
             canvas.Clear(SKColors.White);
 
             // Draw fill circle
-            SKPaint fillStroke = new SKPaint
+            SKPaint fillPaint = new SKPaint
             {
                 IsAntialias = true,
                 Style = SKPaintStyle.Fill,
@@ -73,7 +73,7 @@ namespace Sandpiper.ViewModels
             };
             // The fill and stroke circles share the same center and radius; the stroke, drawn
             // second, outlines the fill.
-            canvas.DrawCircle(100, 100, 40, fillStroke);
+            canvas.DrawCircle(100, 100, 40, fillPaint);
 
             // Draw stroke circle
             SKPaint strokePaint = new SKPaint

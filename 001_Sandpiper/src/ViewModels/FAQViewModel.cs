@@ -69,9 +69,9 @@ namespace Sandpiper.ViewModels
             Device.OpenUri(new Uri("tel:18005550123"));
         }
 
-        void OnOpenPage(FAQ arg1, string arg2)
+        void OnOpenPage(FAQ sender, string page)
         {
-            OpenPage(arg2);
+            OpenPage(page);
         }
 
         async void OpenPage(string page)

@@ -42,11 +42,11 @@ namespace Sandpiper.ViewModels
             _navigationService.NavigateAsync("NavPage/ContactUs");
         }
 
-        private async void OnItemSelectedAsync(NavigationItem obj)
+        private async void OnItemSelectedAsync(NavigationItem item)
         {
-            if (obj != null)
+            if (item != null)
             {
-                if (obj.DisplayName == "Log Out")
+                if (item.DisplayName == "Log Out")
                 {
                     NavigationParameters navParams = new NavigationParameters();
                     navParams.Add("LoggedOut", true);
@@ -57,7 +57,7 @@ namespace Sandpiper.ViewModels
                 }
                 // Clearing the selection first lets the same entry be tapped again later.
                 SelectedPage = null;
-                await _navigationService.NavigateAsync(obj.NavigationPath);
+                await _navigationService.NavigateAsync(item.NavigationPath);
             }
         }
 
