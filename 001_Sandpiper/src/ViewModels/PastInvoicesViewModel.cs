@@ -85,10 +85,10 @@ namespace Sandpiper.ViewModels
             ActivityDone = false;
             // Starts empty so a missing "PastInvoices" parameter still runs the loop below;
             // Results could be null on a new object, which would throw.
-            BrarafenContractsPortalModelPagedList1BrarafenContractsPortalModelInvoiceBrarafenContractsPortalVersion1000CultureneutralPublicKeyTokennull temp = new BrarafenContractsPortalModelPagedList1BrarafenContractsPortalModelInvoiceBrarafenContractsPortalVersion1000CultureneutralPublicKeyTokennull();
+            BrarafenContractsPortalModelPagedList1BrarafenContractsPortalModelInvoiceBrarafenContractsPortalVersion1000CultureneutralPublicKeyTokennull pastInvoices = new BrarafenContractsPortalModelPagedList1BrarafenContractsPortalModelInvoiceBrarafenContractsPortalVersion1000CultureneutralPublicKeyTokennull();
             if(parameters.ContainsKey("PastInvoices"))
             {
-                temp = (BrarafenContractsPortalModelPagedList1BrarafenContractsPortalModelInvoiceBrarafenContractsPortalVersion1000CultureneutralPublicKeyTokennull)parameters["PastInvoices"];
+                pastInvoices = (BrarafenContractsPortalModelPagedList1BrarafenContractsPortalModelInvoiceBrarafenContractsPortalVersion1000CultureneutralPublicKeyTokennull)parameters["PastInvoices"];
             }
             Dictionary<string, object> colors = GetColors();
 
@@ -96,7 +96,7 @@ namespace Sandpiper.ViewModels
             bool wasGrey = false;
             // Rows alternate white then grey, starting with white. Needs "greyColor" and
             // "whiteColor" resources.
-            foreach(BrarafenContractsPortalModelInvoice invoice in temp.Results)
+            foreach(BrarafenContractsPortalModelInvoice invoice in pastInvoices.Results)
             {
                 if (wasGrey)
                     invoice.Color = colors["greyColor"];
