@@ -98,16 +98,16 @@ namespace Sandpiper.ViewModels
             }
         }
 
-        private async void OnVetSelectedCommand(BrarafenContractsPortalModelVet obj)
+        private async void OnVetSelectedCommand(BrarafenContractsPortalModelVet vet)
         {
-            if (obj != null)
+            if (vet != null)
             {
                 // Clearing the selection first lets the same vet be picked again, because the
                 // bound selection changes back from null.
                 SelectedVet = null;
                 try
                 {
-                    var page = new PopupVetSelectionPage(obj, _serviceClient, _dialogService);
+                    var page = new PopupVetSelectionPage(vet, _serviceClient, _dialogService);
                     // The popup is pushed without animation. Any failure is reported to Crashes
                     // rather than thrown, because an exception in an async void method would
                     // otherwise go unobserved.
@@ -137,9 +137,9 @@ namespace Sandpiper.ViewModels
             }, null);
         }
 
-        private void OnVetSelected(VetFinder arg1, BrarafenContractsPortalModelVet arg2)
+        private void OnVetSelected(VetFinder sender, BrarafenContractsPortalModelVet vet)
         {
-            OnVetSelectedCommand(arg2);
+            OnVetSelectedCommand(vet);
         }
 
         /// <summary>
@@ -240,10 +240,10 @@ namespace Sandpiper.ViewModels
                     // Results go both to the current view, through the message, and to the VetResults
                     // page, through navigation parameters.
                     MessagingCenter.Send<VetFinderViewModel, List<BrarafenContractsPortalModelVet>>(this, "VetResults", Vets);
-                    var p = new NavigationParameters();
-                    p.Add("Position", position);
-                    p.Add("VetSearchResults", Vets);
-                    await _navigationService.NavigateAsync("VetResults", p);
+                    var parameters = new NavigationParameters();
+                    parameters.Add("Position", position);
+                    parameters.Add("VetSearchResults", Vets);
+                    await _navigationService.NavigateAsync("VetResults", parameters);
                 }
                 else
                 {
@@ -269,9 +269,7 @@ namespace Sandpiper.ViewModels
         {
             try
             {
-                var location = await Geolocation.GetLastKnownLocationAsync();
-
-                return location;
+                return await Geolocation.GetLastKnownLocationAsync();
             }
             // Catch one of the following exceptions:
             // FeatureNotSupportedException
@@ -314,10 +312,10 @@ namespace Sandpiper.ViewModels
             Sandpiper.Analytics.GASConnect.Track_App_Page("VetFinder");
             // Centres the map on the user when a cached location exists. No prompt is shown if it
             // does not.
-            var position = await GetCurrentLocation(false);
-            if (position != null)
+            var location = await GetCurrentLocation(false);
+            if (location != null)
             {
-                MessagingCenter.Send<VetFinderViewModel, Location>(this, "CurrentLocation", position);
+                MessagingCenter.Send<VetFinderViewModel, Location>(this, "CurrentLocation", location);
             }
         }
 

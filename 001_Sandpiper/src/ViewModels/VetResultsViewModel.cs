@@ -65,7 +65,7 @@ namespace Sandpiper.ViewModels
                 }
             }
         }
-        private void OnVetSelected(VetResults arg1, BrarafenContractsPortalModelVet selectedVet)
+        private void OnVetSelected(VetResults sender, BrarafenContractsPortalModelVet selectedVet)
         {
             OnVetSelectedCommand(selectedVet);
         }
