@@ -324,15 +324,15 @@ namespace Sandpiper.ViewModels
             {
                 // Only the first other pet with an identical name and a different PetId is tried.
                 // If that pet is not found or does not cover Date, the result is false.
-                var matchingPetName = Pets.Where(x => x.Name == selectedPet.Name && x.PetId != selectedPet.PetId).FirstOrDefault();
-                if (matchingPetName != null)
+                var matchingPet = Pets.Where(x => x.Name == selectedPet.Name && x.PetId != selectedPet.PetId).FirstOrDefault();
+                if (matchingPet != null)
                 {
-                    var petStatus = await CheckTreatmentDateOnCurrentPetAsync(matchingPetName);
+                    var petStatus = await CheckTreatmentDateOnCurrentPetAsync(matchingPet);
                     if (petStatus)
                     {
                         // Switching pets also rewrites the claim's SelectedPetId, so the submitted
                         // claim goes against the pet whose period matched.
-                        SelectedPet = matchingPetName;
+                        SelectedPet = matchingPet;
                         Claim.SelectedPetId = SelectedPet.PetId.Value;
                         return true;
                     }
