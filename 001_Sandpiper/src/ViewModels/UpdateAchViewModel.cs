@@ -44,13 +44,12 @@ namespace Sandpiper.ViewModels
         /// </summary>
         private bool CanSaveChanges()
         {
-            var result = TurnOffDirectDeposit || UsingCurrentChecking
+            return TurnOffDirectDeposit || UsingCurrentChecking
                       || (!String.IsNullOrWhiteSpace(AccountNumber)
                       && !String.IsNullOrWhiteSpace(RoutingNumber)
                       && NameOnAccount != null
                       && NameOnAccount.Split(' ').Length > 1
                       && AccountNumber.Length > 4);
-            return result;
         }
 
         private bool _activity;
