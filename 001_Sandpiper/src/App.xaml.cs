@@ -147,11 +147,11 @@ namespace Sandpiper
         /// </summary>
         public async void AskForCrashDetails()
         {
-            var _serviceClient = Container.Resolve<IPortalServiceClient>();
-            var _dialogService = Container.Resolve<IPageDialogService>();
+            var serviceClient = Container.Resolve<IPortalServiceClient>();
+            var dialogService = Container.Resolve<IPageDialogService>();
             try
             {
-                PopupAppCrashDetails page = new PopupAppCrashDetails(_serviceClient, _dialogService);
+                PopupAppCrashDetails page = new PopupAppCrashDetails(serviceClient, dialogService);
                 await PopupNavigation.Instance.PushAsync(page, false);
             }
             catch (Exception ex)
@@ -167,13 +167,13 @@ namespace Sandpiper
         /// </summary>
         public void GlobalExceptionHandler(object sender, UnhandledExceptionEventArgs args)
         {
-            var _serviceClient = Container.Resolve<IPortalServiceClient>();
-            var _dialogService = Container.Resolve<IPageDialogService>();
+            var serviceClient = Container.Resolve<IPortalServiceClient>();
+            var dialogService = Container.Resolve<IPageDialogService>();
             Device.BeginInvokeOnMainThread(async () =>
             {
                 try
                 {
-                    PopupAppCrashDetails page = new PopupAppCrashDetails(_serviceClient, _dialogService);
+                    PopupAppCrashDetails page = new PopupAppCrashDetails(serviceClient, dialogService);
                     await PopupNavigation.Instance.PushAsync(page, false);
                 }
                 catch (Exception ex)
