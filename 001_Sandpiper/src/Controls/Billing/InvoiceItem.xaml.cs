@@ -66,13 +66,13 @@ namespace Sandpiper.Controls.Billing
             // labels are then left as they are.
             if (ucRef != null && newValue != null)
             {
-                var val = (BrarafenContractsPortalModelInvoiceSummary)newValue;
-                ucRef.lblInvoiceTotal.Text = val.TotalRemaining.ToString("c");
-                ucRef.lblInvoiceNumber.Text = val.InvoiceNumber;
-                ucRef.lblInvoiceDueDate.Text = val.DueDateFormatted;
-                ucRef.InvoiceLineItems.LineItems = val.Items;
+                var invoice = (BrarafenContractsPortalModelInvoiceSummary)newValue;
+                ucRef.lblInvoiceTotal.Text = invoice.TotalRemaining.ToString("c");
+                ucRef.lblInvoiceNumber.Text = invoice.InvoiceNumber;
+                ucRef.lblInvoiceDueDate.Text = invoice.DueDateFormatted;
+                ucRef.InvoiceLineItems.LineItems = invoice.Items;
                 // The pay command receives the invoice id as its parameter.
-                ucRef.btnPayBill.CommandParameter = val.InvoiceId;
+                ucRef.btnPayBill.CommandParameter = invoice.InvoiceId;
             }
         }
 

@@ -31,10 +31,10 @@ namespace Sandpiper.Controls.Billing
             var ucRef = (InvoiceLineItem)bindable;
             if (ucRef != null)
             {
-                var val = (IList<BrarafenContractsPortalModelInvoiceItemSummary>)newValue;
+                var lineItems = (IList<BrarafenContractsPortalModelInvoiceItemSummary>)newValue;
 
                 ucRef.svLines.Children.Clear();
-                foreach (var item in val)
+                foreach (var item in lineItems)
                 {
                     // Fee items show "Fee" rather than a pet name.
                     if (!item.Fee)
