@@ -60,7 +60,7 @@ namespace Sandpiper.Views
         /// Pins are added one at a time, each after its own geocode finishes, so they appear
         /// gradually. They replace the pins of an earlier search.
         /// </summary>
-        private async void OnVetResults(VetFinderViewModel arg1, List<BrarafenContractsPortalModelVet> vets)
+        private async void OnVetResults(VetFinderViewModel sender, List<BrarafenContractsPortalModelVet> vets)
         {
             List<Pin> pins = new List<Pin>();
             MyMap.Pins.Clear();
@@ -98,8 +98,7 @@ namespace Sandpiper.Views
         private void OnPinClicked(object sender, EventArgs e)
         {
             Pin pin = sender as Pin;
-            var context = pin.BindingContext;
-            BrarafenContractsPortalModelVet vet = (BrarafenContractsPortalModelVet)context;
+            BrarafenContractsPortalModelVet vet = (BrarafenContractsPortalModelVet)pin.BindingContext;
             MessagingCenter.Send<VetFinder, BrarafenContractsPortalModelVet>(this, "SelectedVet", vet);
         }
 
@@ -124,9 +123,9 @@ namespace Sandpiper.Views
             }
         }
 
-        private void OnCurrentLocation(VetFinderViewModel arg1, Location arg2)
+        private void OnCurrentLocation(VetFinderViewModel sender, Location location)
         {
-            MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(new Position(arg2.Latitude,arg2.Longitude), Distance.FromMiles(10)));
+            MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(new Position(location.Latitude,location.Longitude), Distance.FromMiles(10)));
         }
         /// <summary>
         /// Returning true stops the default back navigation and sends a message in its place.

@@ -37,7 +37,7 @@ namespace Sandpiper.Views
             base.OnAppearing();
         }
 
-        private async void OnVetResults(VetResultsViewModel arg1, List<BrarafenContractsPortalModelVet> vets)
+        private async void OnVetResults(VetResultsViewModel sender, List<BrarafenContractsPortalModelVet> vets)
         {
             List<Pin> pins = new List<Pin>();
             // Clears the earlier results so a repeated message replaces the pins instead of adding
@@ -79,9 +79,9 @@ namespace Sandpiper.Views
 
 
 
-        private void OnCurrentLocation(VetResultsViewModel arg1, Position arg2)
+        private void OnCurrentLocation(VetResultsViewModel sender, Position position)
         {
-            MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(arg2, Distance.FromMiles(10)));
+            MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(position, Distance.FromMiles(10)));
         }
         /// <summary>
         /// Any geocoder failure is logged and rethrown; OnVetResults then leaves that pin at 0,0.
@@ -106,8 +106,7 @@ namespace Sandpiper.Views
         private void OnPinClicked(object sender, EventArgs e)
         {
             Pin pin = sender as Pin;
-            var context = pin.BindingContext;
-            BrarafenContractsPortalModelVet vet = (BrarafenContractsPortalModelVet)context;
+            BrarafenContractsPortalModelVet vet = (BrarafenContractsPortalModelVet)pin.BindingContext;
             MessagingCenter.Send<VetResults, BrarafenContractsPortalModelVet>(this, "SelectedVet", vet);
         }
 
