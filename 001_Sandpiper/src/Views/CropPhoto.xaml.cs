@@ -30,7 +30,7 @@ namespace Sandpiper.Views
 
         SKImageInfo info;
 
-        SKPaint hqScaling = new SKPaint()
+        SKPaint scalingPaint = new SKPaint()
         {
             FilterQuality = SKFilterQuality.Low
         };
@@ -61,11 +61,11 @@ namespace Sandpiper.Views
             using (var bitmap = SKBitmap.Decode(imageData))
             {
                 var rotatedBitmap = new SKBitmap(bitmap.Height, bitmap.Width);
-                using (var surface = new SKCanvas(rotatedBitmap))
+                using (var canvas = new SKCanvas(rotatedBitmap))
                 {
-                    surface.Translate(rotatedBitmap.Width, 0);
-                    surface.RotateDegrees(90);
-                    surface.DrawBitmap(bitmap, 0, 0);
+                    canvas.Translate(rotatedBitmap.Width, 0);
+                    canvas.RotateDegrees(90);
+                    canvas.DrawBitmap(bitmap, 0, 0);
                 }
                 return rotatedBitmap;
             }
@@ -91,7 +91,7 @@ namespace Sandpiper.Views
 
             using SKBitmap scaledBitmap = new SKBitmap((int)rect.Width, (int)rect.Height);
 
-            canvas.DrawBitmap(origBitmap, rect, hqScaling);
+            canvas.DrawBitmap(origBitmap, rect, scalingPaint);
 
 
             // Handles are placed only on the first paint, inset 10% from each edge of the drawn
@@ -129,7 +129,7 @@ namespace Sandpiper.Views
             canvasView.InvalidateSurface();
         }
 
-        async void Button_Clicked(object sender, EventArgs e)
+        async void CropButton_Clicked(object sender, EventArgs e)
         {
             // Recomputes the paint's fit-and-centre transform from the last painted size to map
             // handles back to source pixels, e.g. scale 0.5 and x offset 40 turn canvas x 240 into
@@ -161,7 +161,7 @@ namespace Sandpiper.Views
             await PopupNavigation.Instance.PopAsync();
         }
 
-        async void Button_Clicked_1(object sender, EventArgs e)
+        async void UseAsIsButton_Clicked(object sender, EventArgs e)
         {
             // Sends the image without touching its corners or cropping flag.
             MessagingCenter.Send(this, "PhotoCropped", image);
