@@ -77,13 +77,11 @@ namespace Sandpiper.Views.Popups
             // into plain numbers to refill the entries.
             if (service.Added)
             {
-                string amount1 = double.Parse(service.AmountSubmittedService1, System.Globalization.NumberStyles.Currency).ToString();
-                serviceAmountEntry.Text = amount1;
+                serviceAmountEntry.Text = double.Parse(service.AmountSubmittedService1, System.Globalization.NumberStyles.Currency).ToString();
 
                 if(service.Benefits.Count > 1)
                 {
-                    string amount2 = double.Parse(service.AmountSubmittedService2, System.Globalization.NumberStyles.Currency).ToString();
-                    serviceAmountEntry2.Text = amount2;
+                    serviceAmountEntry2.Text = double.Parse(service.AmountSubmittedService2, System.Globalization.NumberStyles.Currency).ToString();
                 }
 
                 FillLabels();
@@ -165,39 +163,39 @@ namespace Sandpiper.Views.Popups
         /// </summary>
         private void FillLabels()
         {
-            double service1 = 0;
-            double service2 = 0;
+            double amount1 = 0;
+            double amount2 = 0;
 
             if (serviceAmountEntry.Text != "")
             {
-                double.TryParse(serviceAmountEntry.Text, out service1);
+                double.TryParse(serviceAmountEntry.Text, out amount1);
             }
 
             lblAmountCharged.Text = Service.ServiceSubcodeName + " invoice:";
-            lblAmountChargedValue.Text = service1.ToString("C");
+            lblAmountChargedValue.Text = amount1.ToString("C");
 
             if (TwoServices)
             {
                 if (serviceAmountEntry2.Text != "")
                 {
-                    double.TryParse(serviceAmountEntry2.Text, out service2);
+                    double.TryParse(serviceAmountEntry2.Text, out amount2);
                 }
 
                 lblAmountCharged2.Text = Service2.ServiceSubcodeName + " invoice:";
-                lblAmountChargedValue2.Text = service2.ToString("C");
-                // From here service1 holds the combined invoice total of both entries.
-                service1 = service1 + service2;
+                lblAmountChargedValue2.Text = amount2.ToString("C");
+                // From here amount1 holds the combined invoice total of both entries.
+                amount1 = amount1 + amount2;
             }
             
 
             // Reimbursement is capped at the remaining benefit, e.g. invoices 80 + 50 = 130
             // against 110 remaining gives 110.
-            double reimbursement = (RemainingBenefit < service1) ? RemainingBenefit : service1;
+            double reimbursement = (RemainingBenefit < amount1) ? RemainingBenefit : amount1;
             lblReimbursementValue.Text = reimbursement.ToString("C");
 
             // The totals and Add button appear only once some amount is non-zero; a later change
             // back to zero does not hide them again.
-            if (service1 != 0 || service2 != 0)
+            if (amount1 != 0 || amount2 != 0)
             {
                 addBtn.IsVisible = true;
                 lblReimbursementValue.IsVisible = true;
