@@ -39,15 +39,15 @@ namespace Sandpiper.Views.Popups
                     // The description goes to a file in local app data, overwritten on each
                     // submit.
                     string folderAttachments = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                    string fileName = Path.Combine(folderAttachments, "CrashDetails.txt");
-                    File.WriteAllText(fileName, CrashDescription.Text);
+                    string filePath = Path.Combine(folderAttachments, "CrashDetails.txt");
+                    File.WriteAllText(filePath, CrashDescription.Text);
 
 
                     // The attachment callback is global, so it applies to every report App Center
                     // sends after this point, not only the current one.
                     Crashes.GetErrorAttachments = (ErrorReport report) =>
                     {
-                        var crashLog = ErrorAttachmentLog.AttachmentWithText(File.ReadAllText(fileName), Path.GetFileName(fileName));
+                        var crashLog = ErrorAttachmentLog.AttachmentWithText(File.ReadAllText(filePath), Path.GetFileName(filePath));
                         return new[] { crashLog };
                     };
                 }
