@@ -21,10 +21,10 @@ namespace Sandpiper.Views.Popups
             // Blocks the constructor until the plugin reports the authentication type; any type
             // other than Face is shown as "Touch".
             var type = CrossFingerprint.Current.GetAuthenticationTypeAsync().Result;
-            string formInput = type == AuthenticationType.Face ? "Face" : "Touch";
+            string biometricName = type == AuthenticationType.Face ? "Face" : "Touch";
 
-            lblMessage.Text = $"We detect you have {formInput} ID capabilities on this device! " +
-                $"You can enable {formInput} ID Login from the Settings page";
+            lblMessage.Text = $"We detect you have {biometricName} ID capabilities on this device! " +
+                $"You can enable {biometricName} ID Login from the Settings page";
         }
 
         async void OnClose(object sender, EventArgs e)
