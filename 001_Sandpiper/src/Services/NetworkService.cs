@@ -22,7 +22,7 @@ namespace Sandpiper.Services
             MessagingCenter.Subscribe<PopupNetworkConnectionLost>(this,"User Aknowledged",ResetDialog);
         }
 
-        private void ResetDialog(PopupNetworkConnectionLost obj)
+        private void ResetDialog(PopupNetworkConnectionLost sender)
         {
             page = null;
         }

@@ -18,7 +18,7 @@ namespace Sandpiper.Views.Popups
             MessagingCenter.Subscribe<NetworkService>(this, "Found Connection", ConnectionMessage);
         }
 
-        private async void ConnectionMessage(NetworkService obj)
+        private async void ConnectionMessage(NetworkService sender)
         {
             // Exceptions from popping are swallowed, since the popup may already have been
             // dismissed by the user. Once closed, it listens no more.
