@@ -15,11 +15,11 @@ namespace Sandpiper.Views
             // gives them.
             foreach(string question in MessageRepository.WhiskerDocsCommonQuestions)
             {
-                Label l = new Label();
-                l.Text = "• " +  question;
-                l.Margin = new Thickness(20, 5, 5, 2);
-                l.FontSize = 12;
-                commonQList.Children.Add(l);
+                Label label = new Label();
+                label.Text = "• " +  question;
+                label.Margin = new Thickness(20, 5, 5, 2);
+                label.FontSize = 12;
+                commonQList.Children.Add(label);
             }
         }
 
