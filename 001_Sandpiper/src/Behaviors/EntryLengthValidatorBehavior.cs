@@ -33,10 +33,10 @@ namespace Sandpiper.Behaviors
                 if (IsCurrency)
                 {
                     string text = senderEntry.Text;
-                    string[] tempArr = text.Split('.');
-                    if (tempArr.Length >= 2)
+                    string[] parts = text.Split('.');
+                    if (parts.Length >= 2)
                     {
-                        if (tempArr[1].Length > 2 || tempArr.Length > 2)
+                        if (parts[1].Length > 2 || parts.Length > 2)
                         {
                             // Only one character is cut per pass. Setting Text raises TextChanged
                             // again, so trimming repeats until the rule holds: "12.345" becomes
