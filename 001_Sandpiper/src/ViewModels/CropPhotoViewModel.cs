@@ -35,16 +35,16 @@ namespace Sandpiper.ViewModels
         /// Set only when the incoming navigation parameters contain a "file" entry; otherwise it
         /// keeps its previous value, which is null on first visit.
         /// </summary>
-        private MediaFile _pathBoi;
-        public MediaFile PathBoi
+        private MediaFile _photoFile;
+        public MediaFile PhotoFile
         {
             get
             {
-                return _pathBoi;
+                return _photoFile;
             }
             set
             {
-                SetProperty(ref _pathBoi, value, nameof(PathBoi));
+                SetProperty(ref _photoFile, value, nameof(PhotoFile));
             }
         }
 
@@ -95,7 +95,7 @@ namespace Sandpiper.ViewModels
             if (parameters.ContainsKey("file"))
             {
                 // The cast throws if the "file" parameter holds anything other than a MediaFile.
-                PathBoi = (MediaFile)parameters["file"];
+                PhotoFile = (MediaFile)parameters["file"];
             }
         }
 
