@@ -199,7 +199,7 @@ namespace Sandpiper.ViewModels
 
         #endregion
 
-        void GetInvoiceData(Grouping<SelectInvoiceViewModel, PetItem> obj)
+        void GetInvoiceData(Grouping<SelectInvoiceViewModel, PetItem> invoiceGroup)
         {
         }
 
